@@ -202,7 +202,7 @@ namespace PRIVITIA
 
         /// <summary>
         /// Every frame is 8 bytes: six payload bytes (a header of 0xAA, a command byte, then
-        /// zeros), followed by two checksum bytes from ps.DoCheckSum over those six. The receive
+        /// zeros), followed by two checksum bytes from DoCheckSum over those six. The receive
         /// threshold is set to 8 so the DataReceived event fires only once a full reply of the same
         /// length has arrived.
         /// </summary>
@@ -222,11 +222,10 @@ namespace PRIVITIA
                 // bsnd must hold at least 8 bytes. Bytes 0 to 5 are overwritten by the payload,
                 // and bytes 6 and 7 by the checksum.
                 Establish.CopyTo(bsnd, 0);
-                checksum = ps.DoCheckSum(Establish);
+                checksum = DoCheckSum(Establish);
 
                 bsnd[6] = checksum[0];
                 bsnd[7] = checksum[1];
-                serialPort1.ReceivedBytesThreshold = 8;
 
                 // Both buffers are cleared before sending so that leftover bytes from an earlier
                 // exchange are not taken as the reply to this command.
@@ -265,13 +264,12 @@ namespace PRIVITIA
                 ReadScanWord[1] = 0x77;
 
                 ReadScanWord.CopyTo(bsnd, 0);
-                checksum = ps.DoCheckSum(ReadScanWord);
+                checksum = DoCheckSum(ReadScanWord);
 
                 bsnd[6] = checksum[0];
                 bsnd[7] = checksum[1];
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
-                serialPort1.ReceivedBytesThreshold = 8;
 
                 iSendBytesCount = 8;
                 iReceiveBytesCount = 8;
@@ -300,13 +298,12 @@ namespace PRIVITIA
                 ReadScanWord[1] = 0xAC;
 
                 ReadScanWord.CopyTo(bsnd, 0);
-                checksum = ps.DoCheckSum(ReadScanWord);
+                checksum = DoCheckSum(ReadScanWord);
 
                 bsnd[6] = checksum[0];
                 bsnd[7] = checksum[1];
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
-                serialPort1.ReceivedBytesThreshold = 8;
 
                 iSendBytesCount = 8;
                 iReceiveBytesCount = 8;
@@ -397,7 +394,6 @@ namespace PRIVITIA
                 bsnd[6] = 0xA1;
                 bsnd[7] = 0xEC;
 
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.DiscardOutBuffer();
                 serialPort1.DiscardInBuffer();
 
@@ -644,11 +640,10 @@ namespace PRIVITIA
                 Establish[1] = 0xEE;
 
                 Establish.CopyTo(bsnd, 0);
-                checksum = ps.DoCheckSum(Establish);
+                checksum = DoCheckSum(Establish);
 
                 bsnd[6] = checksum[0];
                 bsnd[7] = checksum[1];
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.DiscardOutBuffer();
                 serialPort1.DiscardInBuffer();
                 iSendBytesCount = 8;

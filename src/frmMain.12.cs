@@ -286,7 +286,7 @@ namespace PRIVITIA
                 bSend[2] = 0;
                 bSend[3] = 0;
                 bSend.CopyTo(bsnd, 0);
-                bReadPowerInit = ps.DoCheckSum(bSend);
+                bReadPowerInit = DoCheckSum(bSend);
                 bsnd[6] = bReadPowerInit[0];
                 bsnd[7] = bReadPowerInit[1];
 
@@ -1011,7 +1011,7 @@ namespace PRIVITIA
                     bRecForSum[j] = bData[j];
                 }
 
-                bRec = ps.DoCheckSum(bRecForSum);
+                bRec = DoCheckSum(bRecForSum);
                 //是否相等
                 if (bData[bData.Length - 2] == bRec[0] && bData[bData.Length - 1] == bRec[1])
                 {
@@ -1045,7 +1045,7 @@ namespace PRIVITIA
                     bRecForSum[j] = bData[j];
                 }
 
-                bRec = ps.DoCheckSum(bRecForSum);
+                bRec = DoCheckSum(bRecForSum);
                 //是否相等
                 if (bRec[0] == bData[bData.Length - 2] && bRec[1] == bData[bData.Length - 1])
                 {
@@ -1076,7 +1076,7 @@ namespace PRIVITIA
                     bRecForSum[j] = bData[j];
                 }
 
-                bRec = ps.DoCheckSum(bRecForSum);
+                bRec = DoCheckSum(bRecForSum);
                 //是否相等
                 if (bRec[0] == bData[1084] && bRec[1] == bData[1085])
                 {
@@ -1113,13 +1113,12 @@ namespace PRIVITIA
                 bsnd[5] = 0x44;
                 bSend.CopyTo(bsnd, 0);
 
-                bReadPowerInit = ps.DoCheckSum(bSend);
+                bReadPowerInit = DoCheckSum(bSend);
                 bsnd[6] = bReadPowerInit[0];
                 bsnd[7] = bReadPowerInit[1];
 
                 // The DataReceived event fires only once 8 bytes have arrived, which matches the
                 // 8-byte reply.
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
 

@@ -1,16 +1,10 @@
-using PDMLib.FieldSet;
-using PDMLib.PDMFile;
 using System;
 using System.IO;
 using System.IO.Ports;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using ICSharpCode.SharpZipLib.Zip;
 using PRIVITIA.Properties;
-using PDM.Direction;
-using PDM;
-using ICSharpCode.SharpZipLib.Core;
 
 namespace PRIVITIA
 {
@@ -47,15 +41,15 @@ namespace PRIVITIA
 				}
 				// Bytes 2..5 carry the four zone values of the case as stored in caseset, in zone
 				// order 1 to 4.
-				frame[2] = this.ps.caseset[iCase - 1].bZ1;
-				frame[3] = this.ps.caseset[iCase - 1].bZ2;
-				frame[4] = this.ps.caseset[iCase - 1].bZ3;
-				frame[5] = this.ps.caseset[iCase - 1].bZ4;
+				frame[2] = (byte)this.ps.caseset[iCase - 1].bZ1;
+				frame[3] = (byte)this.ps.caseset[iCase - 1].bZ2;
+				frame[4] = (byte)this.ps.caseset[iCase - 1].bZ3;
+				frame[5] = (byte)this.ps.caseset[iCase - 1].bZ4;
 				// bsnd must hold at least 8 bytes. The frame fills positions 0..5, and the
 				// checksum goes into 6 and 7.
 				frame.CopyTo(this.bsnd, 0);
 				// The checksum covers only the six frame bytes, not the checksum slots.
-				checksum = this.ps.DoCheckSum(frame);
+				checksum = this.DoCheckSum(frame);
 				this.bsnd[6] = checksum[0];
 				this.bsnd[7] = checksum[1];
 				// Both buffers are cleared before writing, so leftover bytes from an earlier

@@ -7,7 +7,6 @@ using System.Data.OleDb;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Microsoft.Win32;
-using Microsoft.Reporting.WinForms;
 
 namespace PRIVITIA
 {

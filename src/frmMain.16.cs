@@ -809,7 +809,7 @@ namespace PRIVITIA
                 bCommand[5] = (byte)(Program.iPointCountM - 1);
                 // bsnd keeps the whole command so the failure paths can send it again unchanged.
                 bCommand.CopyTo(bsnd, 0);
-                bCheckSum = ps.DoCheckSum(bCommand);
+                bCheckSum = DoCheckSum(bCommand);
                 bsnd[6] = bCheckSum[0];
                 bsnd[7] = bCheckSum[1];
                 // Old bytes are discarded before sending, so a late reply to an earlier command is
@@ -819,7 +819,6 @@ namespace PRIVITIA
                 // The reply size is 6 header bytes, plus 2 bytes per point, plus 2 checksum bytes,
                 // which gives 2×iPointCountM+8. The threshold holds back the event until that many
                 // bytes are in.
-                serialPort1.ReceivedBytesThreshold = Program.iPointCountM * 2 + 8;
                 iSendBytesCount = 8;
                 // The frame search above uses this length to cut out one reply.
                 iReceiveBytesCount = Program.iPointCountM * 2 + 8;

@@ -9,7 +9,6 @@ namespace PRIVITIA
 
     public partial class frmMain : Form
     {
-        public ProjectSerialize ps; 
         #region 读取防护区边界
         private void serialPortReadMiniBoundary()
         {
@@ -30,7 +29,7 @@ namespace PRIVITIA
                 bAddress.CopyTo(bsnd, 0);
                 // The checksum covers only the six command bytes. It fills bytes 6 and 7 of the
                 // eight-byte frame.
-                bCheckSum = ps.DoCheckSum(bAddress);
+                bCheckSum = DoCheckSum(bAddress);
                 bsnd[6] = bCheckSum[0];
                 bsnd[7] = bCheckSum[1];
 
@@ -41,7 +40,6 @@ namespace PRIVITIA
                 // The reply holds 2 bytes per point plus 8 framing bytes. For example, 540 points
                 // gives 1088 bytes, so the DataReceived handler does not fire before the whole
                 // reply has arrived.
-                serialPort1.ReceivedBytesThreshold = Program.iPointCount*2+8;
 
                 iSendBytesCount = 8;
                 iReceiveBytesCount = Program.iPointCount * 2 + 8; 
@@ -77,11 +75,10 @@ namespace PRIVITIA
                 bData[2] = 0x00;
                 bData[3] = 0x44;
                 bData.CopyTo(bsnd, 0);
-                bCheckSum = ps.DoCheckSum(bData);
+                bCheckSum = DoCheckSum(bData);
                 bsnd[6] = bCheckSum[0];
                 bsnd[7] = bCheckSum[1];
 
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.Write(bsnd, 0, 8);
             }
             catch (Exception) 
@@ -131,7 +128,7 @@ namespace PRIVITIA
                     bZone[3] = (byte)(1024 + (iZoneGroup - 1) * 1082 * 3);
                     bZone[4] = (byte)((1024 + (iZoneGroup - 1) * 1082 * 3 + 1081) >> 8);
                     bZone[5] = (byte)(1024 + (iZoneGroup - 1) * 1082 * 3 + 1081);                 
-                    bCheckSum = ps.DoCheckSum(bZone);
+                    bCheckSum = DoCheckSum(bZone);
                     bZone.CopyTo(bsnd, 0);
                     bsnd[6] = bCheckSum[0];
                     bsnd[7] = bCheckSum[1];
@@ -155,7 +152,7 @@ namespace PRIVITIA
                     bZone[3] = (byte)(2106 + (iZoneGroup - 1) * 1082 * 3);
                     bZone[4] = (byte)((2106 + (iZoneGroup - 1) * 1082 * 3 + 1081) >> 8);
                     bZone[5] = (byte)(2106 + (iZoneGroup - 1) * 1082 * 3 + 1081);                 
-                    bCheckSum = ps.DoCheckSum(bZone);
+                    bCheckSum = DoCheckSum(bZone);
                     bZone.CopyTo(bsnd, 0);
                     bsnd[6] = bCheckSum[0];
                     bsnd[7] = bCheckSum[1];
@@ -178,7 +175,7 @@ namespace PRIVITIA
                     bZone[3] = (byte)(3188 + (iZoneGroup - 1) * 1082 * 3);
                     bZone[4] = (byte)((3188 + (iZoneGroup - 1) * 1082 * 3 + 1081) >> 8);
                     bZone[5] = (byte)(3188 + (iZoneGroup - 1) * 1082 * 3 + 1081);                 
-                    bCheckSum = ps.DoCheckSum(bZone);
+                    bCheckSum = DoCheckSum(bZone);
                     bZone.CopyTo(bsnd, 0);
                     bsnd[6] = bCheckSum[0];
                     bsnd[7] = bCheckSum[1];
@@ -188,7 +185,6 @@ namespace PRIVITIA
 
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
-                serialPort1.ReceivedBytesThreshold = 1086;
 
                 iSendBytesCount = 8;
                 // Records the expected reply length for the receive handler. It is separate from

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Net.Sockets;
-using Microsoft.Reporting.WinForms;
 
 namespace PRIVITIA
 {

@@ -279,7 +279,7 @@ namespace PRIVITIA
                 bool bProtectZone2Over = false;
                 bool bProtectZone3Over = false;
 
-                FieldSet fs = null;
+                FieldSet fs;
                 if (iCurrentMachineActiveFieldSet != -1)
                 {
                     fs = (FieldSet)psScan.alFieldSets[iCurrentMachineActiveFieldSet];
@@ -552,7 +552,7 @@ namespace PRIVITIA
 				rsndtmp[3] = 0;
                 rsndtmp.CopyTo(bsnd, 0);
 
-				data = ps.DoCheckSum(rsndtmp);
+				data = DoCheckSum(rsndtmp);
                 bsnd[6] = data[0];
                 bsnd[7] = data[1];
 				serialPort1.DiscardInBuffer();
@@ -584,7 +584,7 @@ namespace PRIVITIA
 					rsndtmp[2] = 2;
 				rsndtmp[3] = 0;
                 rsndtmp.CopyTo(bsnd, 0);
-				data = ps.DoCheckSum(rsndtmp);
+				data = DoCheckSum(rsndtmp);
 				bsnd[6] = data[0];
                 bsnd[7] = data[1];
 				serialPort1.DiscardInBuffer();
@@ -613,7 +613,7 @@ namespace PRIVITIA
                 rsndtmp[2] = Convert.ToByte(ps.resolution.iScanTtimes);
 				rsndtmp[3] = 0;
                 rsndtmp.CopyTo(bsnd, 0);
-				data = ps.DoCheckSum(rsndtmp);
+				data = DoCheckSum(rsndtmp);
 				bsnd[6] = data[0];
 				bsnd[7] = data[1];
 				serialPort1.DiscardInBuffer();
@@ -640,7 +640,7 @@ namespace PRIVITIA
 			rsndtmp[1] = 68;
             rsndtmp[2] = Convert.ToByte(((int)ps.iOperateMode + 2) % 4) ;
 			rsndtmp.CopyTo(bsnd, 0);
-			data = ps.DoCheckSum(rsndtmp);
+			data = DoCheckSum(rsndtmp);
 			bsnd[6] = data[0];
             bsnd[7] = data[1];
 			serialPort1.DiscardInBuffer();
@@ -674,7 +674,7 @@ namespace PRIVITIA
 		{
 			try
 			{
-                FileStream aFile = new FileStream(System.Windows.Forms.Application.StartupPath + "\\cfg.bin", FileMode.Open, FileAccess.Read, FileShare.Read);
+                FileStream aFile = new FileStream(strResourcePath + "\\cfg.bin", FileMode.Open, FileAccess.Read, FileShare.Read);
 				if (aFile.Length>0)
 				{
 					BinaryFormatter deserializer = new BinaryFormatter();

@@ -108,7 +108,6 @@ namespace PRIVITIA
                                 this.iProgressValue = 19 + n * 2;
                                 if (n > 0)
                                 {
-                                    this.serialPort1.ReceivedBytesThreshold = 1086;
                                 }
                                 this.serialPortDownloadProtectZone(n + 1, 1);
                                 return;

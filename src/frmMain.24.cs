@@ -95,7 +95,7 @@ namespace PRIVITIA
             // 复制信息码到要发送的 bsnd 数组
             b.CopyTo(bsnd, 0);
             // 校验信息码
-            checkSum = ps.DoCheckSum(b);
+            checkSum = DoCheckSum(b);
             bsnd[2 * Program.iPointCount + 2] = checkSum[0];
             bsnd[2 * Program.iPointCount + 3] = checkSum[1];
 

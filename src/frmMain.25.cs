@@ -319,112 +319,96 @@ namespace PRIVITIA
                                     // the new size. SerialPort raises DataReceived only after that
                                     // many bytes are buffered. Nothing in the 20 to 67 range
                                     // changes the threshold again.
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(1, 1);
                                 }
                                 else if (ps.caseset[1].bEnabled == true)
                                 {
                                     strContent = "区域组二保护区边界";
                                     iProgressValue = 23;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(2, 1);
                                 }
                                 else if (ps.caseset[2].bEnabled == true)
                                 {
                                     strContent = "区域组三保护区边界"; 
                                     iProgressValue = 26;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(3, 1);
                                 }
                                 else if (ps.caseset[3].bEnabled == true)
                                 {                                 
                                     strContent = "区域组四保护区边界";
                                     iProgressValue = 29;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(4, 1);
                                 }
                                 else if (ps.caseset[4].bEnabled == true)
                                 {                               
                                     strContent = "区域组五保护区边界";
                                     iProgressValue = 32;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(5, 1);
                                 }
                                 else if (ps.caseset[5].bEnabled == true)
                                 {                                  
                                     strContent = "区域组六保护区边界";
                                     iProgressValue = 35;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(6, 1);
                                 }
                                 else if (ps.caseset[6].bEnabled == true )
                                 {                                  
                                     strContent = "区域组七保护区边界";
                                     iProgressValue = 38;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(7, 1);
                                 }
                                 else if (ps.caseset[7].bEnabled == true)
                                 {                    
                                     strContent = "区域组八保护区边界"; 
                                     iProgressValue = 41;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(8, 1);
                                 }
                                 else if (ps.caseset[8].bEnabled == true)
                                 {                     
                                     strContent = "区域组九保护区边界";
                                     iProgressValue = 44;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(9, 1);
                                 }
                                 else if (ps.caseset[9].bEnabled == true)
                                 {                   
                                     strContent = "区域组十保护区边界";
                                     iProgressValue = 47;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(10, 1);
                                 }
                                 else if (ps.caseset[10].bEnabled == true)
                                 {                        
                                     strContent = "区域组十一保护区边界"; 
                                     iProgressValue = 50;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(11, 1);
                                 }
                                 else if (ps.caseset[11].bEnabled == true)
                                 {                          
                                     strContent = "区域组十二保护区边界";
                                     iProgressValue = 53;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(12, 1);
                                 }
                                 else if (ps.caseset[12].bEnabled == true)
                                 {                                 
                                     strContent = "区域组十三保护区边界";
                                     iProgressValue = 56;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(13, 1);
                                 }
                                 else if (ps.caseset[13].bEnabled == true)
                                 {                                 
                                     strContent = "区域组十四保护区边界";
                                     iProgressValue = 59;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(14, 1);
                                 }
                                 else if (ps.caseset[14].bEnabled == true)
                                 {                                
                                     strContent = "区域组十五保护区边界";
                                     iProgressValue = 62;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(15, 1);
                                 }
                                 else if (ps.caseset[15].bEnabled == true)
                                 {                               
                                     strContent = "区域组十六保护区边界";
                                     iProgressValue = 65;
-                                    serialPort1.ReceivedBytesThreshold = 1086;
                                     serialPortDownloadProtectZone(16, 1);
                                 }
                                 else
@@ -434,7 +418,6 @@ namespace PRIVITIA
                                     // to 8, and CommunicationClose starts the final exchange.
                                     strContent = "配置完成"; 
                                     iProgressValue = 68; 
-                                    serialPort1.ReceivedBytesThreshold = 8;
                                     CommunicationClose();
                                 }  
                             }

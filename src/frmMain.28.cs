@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Reporting.WinForms;
 
 namespace PRIVITIA
 {
@@ -29,7 +28,7 @@ namespace PRIVITIA
             // handled, because every retry path resends it as is.
             bCmdheadAddrLen.CopyTo(bsnd, 0);
             // The checksum covers only the six header bytes and fills bytes 6 and 7.
-            bSum = ps.DoCheckSum(bCmdheadAddrLen);
+            bSum = DoCheckSum(bCmdheadAddrLen);
 
             bsnd[6] = bSum[0];
             bsnd[7] = bSum[1];
@@ -57,7 +56,7 @@ namespace PRIVITIA
             bCmdheadAddrLen[1] = 0xA5;
             bCmdheadAddrLen[3] = 0x50;
             bCmdheadAddrLen.CopyTo(bsnd, 0);
-            bSum = ps.DoCheckSum(bCmdheadAddrLen);
+            bSum = DoCheckSum(bCmdheadAddrLen);
 
             bsnd[6] = bSum[0];
             bsnd[7] = bSum[1];

@@ -57,6 +57,8 @@ namespace PRIVITIA
             this.tsmTreeView = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmStatus = new System.Windows.Forms.ToolStripMenuItem();
             this.tsnmHelp = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmUserGroup = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmPassword = new System.Windows.Forms.ToolStripMenuItem();
             this.panelDevice = new System.Windows.Forms.Panel();
             this.label15 = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
@@ -350,6 +352,8 @@ namespace PRIVITIA
             this.tsmFile,
             this.tsmDevice,
             this.tsmView,
+            this.tsmUserGroup,
+            this.tsmPassword,
             this.tsnmHelp});
             this.mnuSystem.Location = new System.Drawing.Point(0, 0);
             this.mnuSystem.Name = "mnuSystem";
@@ -543,6 +547,20 @@ namespace PRIVITIA
             this.tsnmHelp.Size = new System.Drawing.Size(53, 24);
             this.tsnmHelp.Text = "帮助";
             this.tsnmHelp.Click += new System.EventHandler(this.tsnmHelp_Click);
+            // 
+            // tsmUserGroup
+            // 
+            this.tsmUserGroup.Name = "tsmUserGroup";
+            this.tsmUserGroup.Size = new System.Drawing.Size(68, 24);
+            this.tsmUserGroup.Text = "用户组";
+            this.tsmUserGroup.Click += new System.EventHandler(this.tsmUserGroup_Click);
+            // 
+            // tsmPassword
+            // 
+            this.tsmPassword.Name = "tsmPassword";
+            this.tsmPassword.Size = new System.Drawing.Size(83, 24);
+            this.tsmPassword.Text = "修改密码";
+            this.tsmPassword.Click += new System.EventHandler(this.tsmPassword_Click);
             // 
             // panelDevice
             // 
@@ -3659,7 +3677,6 @@ namespace PRIVITIA
             // serialPort1
             // 
             this.serialPort1.BaudRate = 115200;
-            this.serialPort1.ReceivedBytesThreshold = 8;
             // 
             // timer1
             // 
@@ -3750,5 +3767,7 @@ namespace PRIVITIA
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+        private System.Windows.Forms.ToolStripMenuItem tsmUserGroup;
+        private System.Windows.Forms.ToolStripMenuItem tsmPassword;
     }
 }

@@ -510,11 +510,9 @@ namespace PRIVITIA
         /// </summary>
         private void tsbPie_Click(object sender, EventArgs e)
         {
-            // Unlike the other tool buttons, this calls InitTools before setting iToolType. If
-            // InitTools reads iToolType, it will see the previous tool.
             alSelected.Clear();
-            InitTools();
             iToolType = 3;
+            InitTools();
             pNow = PointF.Empty;
             pNext = PointF.Empty;
             pStart = PointF.Empty;

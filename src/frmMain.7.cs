@@ -9,7 +9,6 @@ using System.Drawing.Printing;
 using System.Media;
 using System.Security.Cryptography;
 using PRIVITIA.Properties;
-using Microsoft.Reporting.WinForms;
 using System.Data.SqlClient;
 
 namespace PRIVITIA

@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Drawing;
 using System.Windows.Forms;
 using PRIVITIA;
-using Microsoft.Reporting.WinForms;
 
 namespace PRIVITIA
 {

@@ -493,12 +493,11 @@ namespace PRIVITIA
                 // The checksum is computed over the 6-byte bps, not over bsnd. So bsnd[6..7] must
                 // be written after the copy, or the copy would not touch them anyway since bps is
                 // only 6 long.
-                bchk = ps.DoCheckSum(bps);
+                bchk = DoCheckSum(bps);
                 bsnd[6] = bchk[0];
                 bsnd[7] = bchk[1];
                 // The DataReceived event is raised only once 8 bytes are buffered, which matches
                 // the fixed 8-byte reply length set in iReceiveBytesCount.
-                serialPort1.ReceivedBytesThreshold = 8;
                 // Stale bytes from an earlier exchange are dropped before sending, so the next
                 // reply parsed starts from this request.
                 serialPort1.DiscardInBuffer();
@@ -533,10 +532,9 @@ namespace PRIVITIA
                 bps[2] = 0x00;
                 bps[3] = 0x3c;
                 bps.CopyTo(bsnd, 0);
-                bchk = ps.DoCheckSum(bps);
+                bchk = DoCheckSum(bps);
                 bsnd[6] = bchk[0];
                 bsnd[7] = bchk[1];
-                serialPort1.ReceivedBytesThreshold = 8;
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
                 iSendBytesCount = 8;
@@ -570,7 +568,7 @@ namespace PRIVITIA
                 bps[2] = 0x00;
                 bps[3] = 0x10;
                 bps.CopyTo(bsnd, 0);
-                bchk = ps.DoCheckSum(bps);
+                bchk = DoCheckSum(bps);
                 bsnd[6] = bchk[0];
                 bsnd[7] = bchk[1];
 
@@ -602,7 +600,7 @@ namespace PRIVITIA
                 bps[2] = 0x00;
                 bps[3] = 0x11;
                 bps.CopyTo(bsnd, 0);
-                bchk = ps.DoCheckSum(bps);
+                bchk = DoCheckSum(bps);
                 bsnd[6] = bchk[0];
                 bsnd[7] = bchk[1];
 
@@ -634,7 +632,7 @@ namespace PRIVITIA
                 bps[2] = 0x00;
                 bps[3] = 0x12;
                 bps.CopyTo(bsnd, 0);
-                bchk = ps.DoCheckSum(bps);
+                bchk = DoCheckSum(bps);
                 bsnd[6] = bchk[0];
                 bsnd[7] = bchk[1];
                 serialPort1.DiscardInBuffer();
@@ -803,7 +801,7 @@ namespace PRIVITIA
 
                 bps.CopyTo(bsnd, 0);
 
-                bchk = ps.DoCheckSum(bps);
+                bchk = DoCheckSum(bps);
                 bsnd[6] = bchk[0];
                 bsnd[7] = bchk[1];
                 iSendBytesCount = 8;
@@ -962,14 +960,13 @@ namespace PRIVITIA
                 bps[1] = 0xA6;
 
                 bps.CopyTo(bsnd, 0);
-                bchk = ps.DoCheckSum(bps);
+                bchk = DoCheckSum(bps);
                 bsnd[6] = bchk[0];
                 bsnd[7] = bchk[1];
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
                 // Here the threshold is set after clearing, unlike ReadCaseSet. Either order
                 // leaves it in place before Write.
-                serialPort1.ReceivedBytesThreshold = 8;
                 iSendBytesCount = 8;
                 iReceiveBytesCount = 8;
                 serialPort1.Write(bsnd, 0, 8);
@@ -996,12 +993,11 @@ namespace PRIVITIA
                 bps[1] = 0xA9;
 
                 bps.CopyTo(bsnd, 0);
-                bchk = ps.DoCheckSum(bps);
+                bchk = DoCheckSum(bps);
                 bsnd[6] = bchk[0];
                 bsnd[7] = bchk[1];
                 serialPort1.DiscardInBuffer();
                 serialPort1.DiscardOutBuffer();
-                serialPort1.ReceivedBytesThreshold = 8;
                 iSendBytesCount = 8;
                 iReceiveBytesCount = 8;
                 serialPort1.Write(bsnd, 0, 8);

@@ -804,7 +804,7 @@ namespace PRIVITIA
                 // fsCurrent and the undo step copies the updated physical arrays rather than the
                 // older ones.
                 SerializeNow();
-                EditStep es;
+                EditStep es = new EditStep();
                 es.iFieldSelected = iFieldSelected;
                 es.pProtect = new PointF[Program.iPointCount];
                 es.pAlarm = new PointF[Program.iPointCount];
