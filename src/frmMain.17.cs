@@ -101,7 +101,7 @@ namespace PRIVITIA
                 iSendCount = 0;
                 iTimesToBreak = 0;
 
-                byte[] bZone = { 0xAA, 0xC8, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+                byte[] bZone = { 0xAA, 0xC8, 0x00, 0x00, 0x00, 0x00 };
                 byte[] bCheckSum = { 0x00, 0x00 };
                 if (iProtectZone == 1)
                 {
