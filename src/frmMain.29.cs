@@ -292,7 +292,7 @@ namespace PRIVITIA
             this.Protect3 = new System.Windows.Forms.ColumnHeader();
             this.Scan = new System.Windows.Forms.ColumnHeader();
             this.iMagineListLines = new System.Windows.Forms.ImageList(this.components);
-            this.serialPort1 = new System.IO.Ports.SerialPort(this.components);
+            this.serialPort1 = new SerialPortEx(this.components);
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.timer4 = new System.Windows.Forms.Timer(this.components);
             this.mnuSystem.SuspendLayout();

@@ -266,7 +266,7 @@ namespace PRIVITIA
         private Button btLeft;
         private Button btRight;
         private Button btUp;
-        private SerialPort serialPort1;
+        private SerialPortEx serialPort1;
         private GroupBox groupBox2;
         private CheckBox ckbCase4;
         private CheckBox ckbCase3;

@@ -51,8 +51,12 @@ namespace PRIVITIA.Tests
 		public void StartPageOnShowsTheModelChooserAndOpensTheChosenModel()
 		{
 			RegistryKey key = Registry.CurrentUser.CreateSubKey("SoftWare\\PRIVITIA");
-			key.SetValue("iDeviceType", 44, RegistryValueKind.DWord);
-			key.SetValue("startPage", "True");
+			key.SetValue("startPage", "False");
+			// 启动时显示设备选择对话框 is turned on from the menu and remembered for the next start.
+			frmMain m = Ui.Open(44);
+			Ui.Call(m, "tsmDevice_DropDownOpened");
+			Ui.Call(m, "startPopWindow_Click");
+			Ui.Close(m);
 			Ui.Answer = d =>
 			{
 				if (d is changeDeviceType) Ui.Get<ComboBox>(d, "cmbType").SelectedIndex = 3;
