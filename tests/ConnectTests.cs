@@ -62,7 +62,7 @@ namespace PRIVITIA.Tests
 			}
 			finally
 			{
-				cable.Kill();
+				System.Diagnostics.Process.Start("kill", "-TERM " + cable.Id).WaitForExit();
 			}
 		}
 	}
