@@ -38,7 +38,7 @@ namespace PRIVITIA
             if (pgbProcess.InvokeRequired)
             {
                 // Invoke is synchronous: the worker waits until the UI thread has set the value.
-                this.Invoke(new EventHandler((object e, EventArgs g) => { pgbProcess.Value = iVal; }), null);
+                this.Invoke(new EventHandler((object e, EventArgs g) => { pgbProcess.Value = iVal; }), this, EventArgs.Empty);
                 return;
             }
             //设置进度条的进度值

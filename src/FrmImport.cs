@@ -38,7 +38,7 @@ namespace PRIVITIA
             //如果进度条的Invoker需要调用代理，则执行
             if (pgbProcess.InvokeRequired)
             {
-                this.Invoke(new EventHandler((object e, EventArgs g) => { pgbProcess.Value = iVal; }), null);
+                this.Invoke(new EventHandler((object e, EventArgs g) => { pgbProcess.Value = iVal; }), this, EventArgs.Empty);
                 return;
             }
             //设置进度条的进度值

@@ -258,13 +258,13 @@ namespace PRIVITIA
         {
             try
             {
-                // The previous project file is deleted before the name is reset to the fixed
-                // Project.bin in the resource folder.
+                // The name is reset to the fixed Project.bin in the resource folder, and an old
+                // Project.bin there is deleted; the project file the user saved is kept.
+                strfile = strResourcePath + "\\" + "Project.bin";
                 if (File.Exists(strfile))
                 {
                     File.Delete(strfile);
                 }
-                strfile = strResourcePath + "\\" + "Project.bin";
                 // The communication mode survives InitialUserData, which would otherwise reset it.
                 int iTemp = iCommunictionMode;
                 InitialUserData();
@@ -442,6 +442,7 @@ namespace PRIVITIA
                     fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
                 }
                 AllViewWindowsRefresh();
+                bSaved = true;
             }
             catch (System.Exception)
             {
