@@ -839,7 +839,7 @@ namespace PRIVITIA
 
 		private void lvPoints_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
 		{
-			lvPoints.ListViewItemSorter = new ListViewItemComparer(0);
+			lvPoints.ListViewItemSorter = new ListViewItemComparer(e.Column);
 			lvPoints.Sort();
 		}
 

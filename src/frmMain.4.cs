@@ -501,8 +501,8 @@ namespace PRIVITIA
 					{
 						return;
 					}
-					// Points are stored in screen pixels, so panning has to shift every stored and
-					// copied point by the same offset as the centre.
+					// Points are stored in screen pixels, so panning has to shift every stored point
+					// by the same offset as the centre. Copied points are physical and stay.
 					this.iCenterX += num9;
 					this.iCenterY += num10;
 					this.pMoveStart.X = (float)e.X;
@@ -525,16 +525,6 @@ namespace PRIVITIA
 						{
 							this.pProtectZone3[num11].X += num9;
 							this.pProtectZone3[num11].Y += num10;
-						}
-					}
-					if (this.alCopied.Count > 0)
-					{
-						for (int num12 = 0; num12 < this.alCopied.Count; num12++)
-						{
-							Selectedpoint selectedpoint = (Selectedpoint)this.alCopied[num12];
-							selectedpoint.p.X += num9;
-							selectedpoint.p.Y += num10;
-							this.alCopied[num12] = selectedpoint;
 						}
 					}
 					this.picMain.Invalidate();

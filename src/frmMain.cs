@@ -86,7 +86,7 @@ namespace PRIVITIA
         private PointF pCurrentSelectPoint;
         private int iCurrentSelectPointId;
         //中间变量记录坐标扫描端的值
-        private int iLeft, iRight;
+        private int iLeft = int.MaxValue, iRight = -1;
         public int iFieldSelected = 1;
         private int iNoStart;
         private int iNoEnd;

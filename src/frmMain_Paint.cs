@@ -51,24 +51,23 @@ namespace PRIVITIA
                 }
                 else if (rAll.Bottom > 0 && rAll.Top >= 0)
                 {
-                    // This branch and the next divide by iCenterY - 5 with no factor of 100, and
-                    // iCenterY belongs to the main view rather than the preview. Because dS0 only
-                    // grows, changing either side alters preview scales.
-                    if (dS0 < Math.Abs(rAll.Bottom) / (iCenterY - 5))
+                    // In this branch and the next, |Bottom| * 100 must fit in the iCty - 5 pixels
+                    // above the preview's origin.
+                    if (dS0 < Math.Abs(rAll.Bottom) * 100 / (iCty - 5))
                     {
-                        dS0 = Math.Abs(rAll.Bottom) / (iCenterY - 5);
+                        dS0 = Math.Abs(rAll.Bottom) * 100 / (iCty - 5);
                     }
 
                 }
                 else
                 {
-                    if (dS0 < Math.Abs(rAll.Bottom) / (iCenterY - 5))
+                    if (dS0 < Math.Abs(rAll.Bottom) * 100 / (iCty - 5))
                     {
-                        dS0 = Math.Abs(rAll.Bottom) / (iCenterY - 5);
+                        dS0 = Math.Abs(rAll.Bottom) * 100 / (iCty - 5);
                     }
-                    if (dS0 < Math.Abs(rAll.Top) / 18)
+                    if (dS0 < Math.Abs(rAll.Top) * 100 / 18)
                     {
-                        dS0 = Math.Abs(rAll.Top) / 18;
+                        dS0 = Math.Abs(rAll.Top) * 100 / 18;
                     }
                 }
                 #endregion
@@ -347,17 +346,6 @@ namespace PRIVITIA
                     pProtectZone3[i].Y -= (float)d;
                 }
             }
-            // Selectedpoint is stored in an ArrayList, so each one is unboxed into a copy. The
-            // copy must be written back, or the shift is lost.
-            if (alCopied.Count > 0)
-            {
-                for (int i = 0; i < alCopied.Count; i++)
-                {
-                    Selectedpoint sp = (Selectedpoint)alCopied[i];
-                    sp.p.Y -= (float)d;
-                    alCopied[i] = sp;
-                }
-            }
             // The start and next markers are screen coordinates and only exist for tool 2. They
             // move with the view so they stay on their points.
             if (iToolType == 2)
@@ -400,15 +388,6 @@ namespace PRIVITIA
                 if (!pProtectZone3[i].IsEmpty)
                 {
                     pProtectZone3[i].Y += ps.iGridWidth;
-                }
-            }
-            if (alCopied.Count > 0)
-            {
-                for (int i = 0; i < alCopied.Count; i++)
-                {
-                    Selectedpoint sp = (Selectedpoint)alCopied[i];
-                    sp.p.Y += ps.iGridWidth;
-                    alCopied[i] = sp;
                 }
             }
             if (iToolType == 2)
@@ -461,15 +440,6 @@ namespace PRIVITIA
                     pProtectZone3[i].X += (float)d;
                 }
             }
-            if (alCopied.Count > 0)
-            {
-                for (int i = 0; i < alCopied.Count; i++)
-                {
-                    Selectedpoint sp = (Selectedpoint)alCopied[i];
-                    sp.p.X += (float)d;
-                    alCopied[i] = sp;
-                }
-            }
             if (iToolType == 2)
             {
                 if (!pStart.IsEmpty)
@@ -517,15 +487,6 @@ namespace PRIVITIA
                 if (!pProtectZone3[i].IsEmpty)
                 {
                     pProtectZone3[i].X -= (float)d;
-                }
-            }
-            if (alCopied.Count > 0)
-            {
-                for (int i = 0; i < alCopied.Count; i++)
-                {
-                    Selectedpoint sp = (Selectedpoint)alCopied[i];
-                    sp.p.X -= (float)d;
-                    alCopied[i] = sp;
                 }
             }
             if (iToolType == 2)
@@ -813,8 +774,8 @@ namespace PRIVITIA
                 fsCurrent.pfProtectZone2.CopyTo(es.pAlarm, 0);
                 fsCurrent.pfProtectZone3.CopyTo(es.pProtect3, 0);
                 // Each of field sets 0 to 3 keeps its own undo list. A new step after an undo
-                // first drops the redo tail past the current step. Other set indices record no
-                // history.
+                // first drops the redo tail past the current step. Sets 4 to 15 record theirs
+                // through saveRedoOrUndoStep.
                 if (iCurrentFieldSet == 0)
                 {
                     if (tsbRedo.Enabled)
@@ -863,6 +824,10 @@ namespace PRIVITIA
                         tsbRedo.Enabled = false;
                     }
                     iCurrentStep4 = alEdit4.Add(es);
+                }
+                else
+                {
+                    saveRedoOrUndoStep();
                 }
                 #endregion
 

@@ -22,7 +22,9 @@ namespace PRIVITIA.Tests
 
 		public static DialogResult DefaultAnswer(Form f)
 		{
-			return f.GetType().Name == "MessageBoxForm" ? DialogResult.Yes : DialogResult.OK;
+			FieldInfo fi = f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
+			MessageBoxButtons b = fi == null ? MessageBoxButtons.OK : (MessageBoxButtons)fi.GetValue(f);
+			return b == MessageBoxButtons.YesNo || b == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
 		}
 
 		public static frmMain Open(int iDeviceType = 44)
