@@ -795,7 +795,7 @@ namespace PRIVITIA
 			this.fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-			this.fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+			this.fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
 			// The cleared set is written back into ps.alFieldSets at the current index, so that
@@ -826,7 +826,7 @@ namespace PRIVITIA
 			this.fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-			this.fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+			this.fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
 			this.ps.alFieldSets[this.iCurrentFieldSet] = this.fsCurrent;
@@ -851,7 +851,7 @@ namespace PRIVITIA
 			this.fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-			this.fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+			this.fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
 			this.ps.alFieldSets[this.iCurrentFieldSet] = this.fsCurrent;
@@ -876,7 +876,7 @@ namespace PRIVITIA
 			this.fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-			this.fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+			this.fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
 			this.fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
 			this.ps.alFieldSets[this.iCurrentFieldSet] = this.fsCurrent;

@@ -267,10 +267,8 @@ namespace PRIVITIA
             fsCurrent.field_Name = (iCurrentFieldSet + 1).ToString();
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
-            // pfAllProtectZone1 is assigned on this line and again on the next. pfAllProtectZone2
-            // is not assigned here, so it keeps whatever FieldSet's constructor sets.
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             // fsCurrent is written back into the project's list. Without this, the project would
@@ -303,7 +301,7 @@ namespace PRIVITIA
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -330,7 +328,7 @@ namespace PRIVITIA
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -357,7 +355,7 @@ namespace PRIVITIA
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -384,7 +382,7 @@ namespace PRIVITIA
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -411,7 +409,7 @@ namespace PRIVITIA
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -438,7 +436,7 @@ namespace PRIVITIA
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -465,7 +463,7 @@ namespace PRIVITIA
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -492,7 +490,7 @@ namespace PRIVITIA
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -519,7 +517,7 @@ namespace PRIVITIA
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -546,7 +544,7 @@ namespace PRIVITIA
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
@@ -573,7 +571,7 @@ namespace PRIVITIA
             fsCurrent.pfProtectZone1 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
-            fsCurrent.pfAllProtectZone1 = new PointF[Program.iPointCount];
+            fsCurrent.pfAllProtectZone2 = new PointF[Program.iPointCount];
             fsCurrent.pfProtectZone3 = new PointF[Program.iPointCount];
             fsCurrent.pfAllProtectZone3 = new PointF[Program.iPointCount];
             ps.alFieldSets[iCurrentFieldSet] = fsCurrent;
