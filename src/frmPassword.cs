@@ -40,7 +40,10 @@ namespace PRIVITIA
 			if (strError != null)
 			{
 				MessageBox.Show(strError);
-				DialogResult = DialogResult.None;
+			}
+			else
+			{
+				DialogResult = DialogResult.OK;
 			}
 		}
 
@@ -90,7 +93,6 @@ namespace PRIVITIA
 			txtConfirm.PasswordChar = '*';
 			txtConfirm.Size = new Size(120, 21);
 			txtConfirm.TabIndex = 2;
-			btOk.DialogResult = DialogResult.OK;
 			btOk.Location = new Point(224, 67);
 			btOk.Name = "btOk";
 			btOk.Size = new Size(56, 22);

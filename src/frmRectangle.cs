@@ -38,7 +38,6 @@ namespace PRIVITIA
 			double dLength, dLeft, dRight;
 			if (!GetValue(txtLength, "前方长度", out dLength) || !GetValue(txtLeft, "左侧宽度", out dLeft) || !GetValue(txtRight, "右侧宽度", out dRight))
 			{
-				DialogResult = DialogResult.None;
 				return;
 			}
 			// The corners are (right, 0), (right, length), (-left, length) and (-left, 0), so the
@@ -49,7 +48,10 @@ namespace PRIVITIA
 			if (Math.Sqrt(dLength * dLength + dWidth * dWidth) > dLimit)
 			{
 				MessageBox.Show("矩形超出区域范围，最远角距离不能大于" + dLimit + "，请重新输入！");
-				DialogResult = DialogResult.None;
+			}
+			else
+			{
+				DialogResult = DialogResult.OK;
 			}
 		}
 
@@ -96,7 +98,6 @@ namespace PRIVITIA
 			txtRight.Name = "txtRight";
 			txtRight.Size = new Size(120, 21);
 			txtRight.TabIndex = 2;
-			btOk.DialogResult = DialogResult.OK;
 			btOk.Location = new Point(224, 67);
 			btOk.Name = "btOk";
 			btOk.Size = new Size(56, 22);

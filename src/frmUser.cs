@@ -28,7 +28,10 @@ namespace PRIVITIA
 			{
 				MessageBox.Show("密码错误");
 				txtPwd.Focus();
-				DialogResult = DialogResult.None;
+			}
+			else
+			{
+				DialogResult = DialogResult.OK;
 			}
 		}
 
@@ -68,7 +71,6 @@ namespace PRIVITIA
 			txtPwd.PasswordChar = '*';
 			txtPwd.Size = new Size(130, 21);
 			txtPwd.TabIndex = 1;
-			btOk.DialogResult = DialogResult.OK;
 			btOk.Location = new Point(224, 39);
 			btOk.Name = "btOk";
 			btOk.Size = new Size(56, 22);
