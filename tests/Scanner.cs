@@ -40,8 +40,10 @@ namespace PRIVITIA.Tests
 				if (d is frmConnect) ((frmConnect)d).cmbPort.Text = Port;
 				return answer(d);
 			};
+			int n = Ui.Messages.Count;
 			Ui.Call(f, "tsbConnect_Click");
-			Ui.Until(() => Mode(f) != 1, 20000);
+			// Done when the handshake has ended and its message box has been answered.
+			Ui.Until(() => Mode(f) != 1 && Ui.Messages.Count > n + 1 && Application.OpenForms.Count == 1, 20000);
 			Ui.Answer = answer;
 		}
 

@@ -1,0 +1,186 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PRIVITIA.Tests
+{
+	// Live monitoring, contour scans and window diagnosis against the stand-in (issue 7). The
+	// stand-in's room for model 44: walls at x = -400 and 180, y = -240 and 800.
+	public class MonitorTests
+	{
+		static frmMain Connected()
+		{
+			frmMain f = Ui.Open(44);
+			Scanner.Connect(f);
+			Assert.True(Ui.Until(() => Ui.Messages.Contains("连接成功！")));
+			return f;
+		}
+
+		static void Rect(frmMain f, string length, string left, string right)
+		{
+			Ui.Answer = d =>
+			{
+				if (d is frmRectangle r) { r.txtLength.Text = length; r.txtLeft.Text = left; r.txtRight.Text = right; }
+				return Ui.DefaultAnswer(d);
+			};
+			Ui.Call(f, "tsbRectangle_Click");
+			Ui.Answer = Ui.DefaultAnswer;
+		}
+
+		static double R(PointF p) { return Math.Sqrt(p.X * p.X + p.Y * p.Y); }
+
+		static DialogResult KeepProgress(Form d) { return d is frmProgress ? DialogResult.None : Ui.DefaultAnswer(d); }
+
+		[Fact]
+		public void StartMonitorsTheWrittenGroupAndStopReturnsOnLine()
+		{
+			using (new Scanner(44))
+			{
+				frmMain f = Connected();
+				// Group 10: a protective zone reaching past the right wall, a warning zone beyond it.
+				Ui.Get<CheckBox>(f, "ckbCase10").Checked = true;
+				Ui.Call(f, "ckbCase10_Click");
+				Ui.Call(f, "picView10_Click");
+				Rect(f, "50", "50", "190");
+				Ui.Call(f, "tsbAlarmField_Click");
+				Rect(f, "300", "200", "200");
+				Ui.Answer = KeepProgress;
+				Ui.Call(f, "tsbDownload_Click");
+				Assert.True(Ui.Until(() => Ui.Messages.Contains("配置成功！"), 20000));
+
+				Ui.Call(f, "btConnect_Click");
+				Assert.True(Ui.Until(() => Scanner.Mode(f) == 8 && R(Ui.Get<PointF[]>(f, "ptsReal")[270]) > 0, 20000));
+				Assert.Contains("读取设备配置", Ui.Messages);
+				PointF[] pts = Ui.Get<PointF[]>(f, "ptsReal");
+				Assert.Equal(180, R(pts[90]), 0); // 0°: the right wall
+				Assert.Equal(800, R(pts[270]), 0); // 90°: the far wall
+				// Group 10 is active (status byte 5, bit 5); the room enters its zone 1 (STOP) and
+				// zone 2 (ALARM).
+				Assert.True(Ui.Get<bool>(f, "bZone10") && Ui.Get<bool>(f, "bOff") && Ui.Get<bool>(f, "bAlarm") && Ui.Get<bool>(f, "bConfig"));
+				Assert.False(Ui.Get<bool>(f, "bOn") || Ui.Get<bool>(f, "bRst") || Ui.Get<bool>(f, "bDirty") || Ui.Get<bool>(f, "bZone1"));
+				Assert.Equal(9, Ui.Get<int>(f, "iCurrentMachineActiveFieldSet"));
+				// 数据记录 at 0°: the active group's zone distances and the measured distance.
+				ListViewItem row = Ui.Get<ListView>(f, "listView1").Items[90];
+				Assert.True(Ui.Until(() => row.SubItems[6].Text == "180.0"));
+				Assert.Equal(new[] { "190.0", "200.0", "0.0" }, new[] { row.SubItems[3].Text, row.SubItems[4].Text, row.SubItems[5].Text });
+
+				Ui.Call(f, "btDisconnect_Click");
+				Assert.Equal(2, Scanner.Mode(f));
+				Assert.False(Ui.Get<Timer>(f, "timer1").Enabled);
+				Assert.True(Ui.Get<Button>(f, "btConnect").Enabled);
+				// A second 开始 polls at once, without reading the configuration again.
+				Ui.Until(() => false, 200);
+				Ui.Messages.Clear();
+				Ui.Call(f, "btConnect_Click");
+				Assert.Equal(8, Scanner.Mode(f));
+				Assert.True(Ui.Until(() => R(Ui.Get<PointF[]>(f, "ptsReal")[90]) > 0));
+				Assert.DoesNotContain("读取设备配置", Ui.Messages);
+				Ui.Call(f, "btDisconnect_Click");
+				Ui.Close(f);
+			}
+		}
+
+		[Fact]
+		public void StartOnAScannerWithoutConfigurationPollsWithNoActiveGroup()
+		{
+			using (new Scanner(44))
+			{
+				frmMain f = Connected();
+				Ui.Answer = KeepProgress;
+				Ui.Call(f, "btConnect_Click");
+				Assert.True(Ui.Until(() => Scanner.Mode(f) == 8 && Ui.Get<bool>(f, "bNoZone"), 20000));
+				Assert.Equal(-1, Ui.Get<int>(f, "iCurrentMachineActiveFieldSet"));
+				ListViewItem row = Ui.Get<ListView>(f, "listView1").Items[90];
+				Assert.True(Ui.Until(() => row.SubItems[6].Text == "180.0"));
+				Assert.Equal("0.0", row.SubItems[3].Text);
+				Assert.DoesNotContain("通讯错误！", Ui.Messages);
+				Ui.Call(f, "btDisconnect_Click");
+				Ui.Close(f);
+			}
+		}
+
+		[Fact]
+		public void ContourScanDrawsUntilPressedAgainAndClearEmptiesIt()
+		{
+			using (new Scanner(44))
+			{
+				frmMain f = Connected();
+				ToolStripButton bt = Ui.Get<ToolStripButton>(f, "tspScanContour");
+				Ui.Call(f, "tspScanContour_Click");
+				Assert.Equal(6, Scanner.Mode(f));
+				Assert.Equal("停止扫描", bt.Text);
+				Assert.True(Ui.Until(() => R(Ui.Get<PointF[]>(f, "ptsScan")[90]) > 0));
+				PointF[] pts = Ui.Get<PointF[]>(f, "ptsScan");
+				Assert.Equal(180, R(pts[90]), 0);
+				Assert.Equal(400, R(pts[450]), 0); // 180°: the left wall
+				Ui.Call(f, "tspScanContour_Click");
+				Assert.Equal(2, Scanner.Mode(f));
+				Assert.Equal("扫描轮廓线", bt.Text);
+				Ui.Until(() => false, 300); // a reply already on its way is still drawn
+				Ui.Call(f, "tspClearScan_Click");
+				Assert.All(Ui.Get<PointF[]>(f, "ptsScan"), p => Assert.True(p.IsEmpty));
+				Ui.Close(f);
+			}
+		}
+
+		[Fact]
+		public void MinimumContourFillsTheSelectedZoneCappedAndStops()
+		{
+			using (new Scanner(44))
+			{
+				frmMain f = Connected();
+				Ui.Call(f, "tspScan_Click");
+				Assert.Equal(5, Scanner.Mode(f));
+				Assert.True(Ui.Until(() => R(((FieldSet)f.ps.alFieldSets[0]).pfProtectZone1[90]) > 0));
+				// Pressed while the worker sleeps before its next A8 read; pressed while it waits in
+				// Invoke(SerializeNow), its next A8 request would replace the A9.
+				Ui.Until(() => false, 30);
+				Ui.Call(f, "tspScan_Click");
+				Assert.True(Ui.Until(() => Scanner.Mode(f) == 2 && Ui.Get<ToolStripButton>(f, "tspScan").Text == "扫描最小轮廓"));
+				PointF[] z = ((FieldSet)f.ps.alFieldSets[0]).pfProtectZone1;
+				Assert.Equal(180, R(z[90]), 0);  // 0°: the wall at 180, inside the limit
+				Assert.Equal(200, R(z[270]), 0); // 90°: the wall at 800, capped at zone 1's 200
+				Assert.Equal(200, R(z[0]), 0);  // -45°: the corner at 255, capped
+				Ui.Close(f);
+			}
+		}
+
+		[Fact]
+		public void WindowDiagnosisReadsBasesAndSignalsAndCalibrationEqualsThem()
+		{
+			using (new Scanner(44))
+			{
+				frmMain f = Connected();
+				// The handlers wait for bReadAdcDone without a time limit; a guard ends the wait.
+				bool late = false;
+				Timer guard = new Timer { Interval = 15000 };
+				guard.Tick += (s, e) => { late = true; f.bReadAdcDone = true; };
+				guard.Start();
+				// 71-74: bases and signals. Mono's chart is a stub (NotImplementedException), so the
+				// dialog that would show them as bars cannot be built here; the reads come first.
+				try { Ui.Call(f, "tsmADC_Click"); } catch (TargetInvocationException) { }
+				Assert.True(Ui.Until(() => Scanner.Mode(f) == 2)); // as the dialog's own message loop would
+				int[] b = Ui.Get<int[]>(f, "iADCBase"), a = Ui.Get<int[]>(f, "iADC");
+				Assert.Equal(new[] { 180, 188, 196, 204, 212, 220, 228, 236 }, b);
+				Assert.Equal(new[] { 171, 176, 182, 187, 192, 198, 202, 207 }, a);
+				// 读取 and 校准 (CC, then 71-74) on the dialog, up to where it redraws the chart.
+				frmAdcShow d = (frmAdcShow)FormatterServices.GetUninitializedObject(typeof(frmAdcShow));
+				Ui.Set(d, "frmParent", f);
+				Array.Clear(a, 0, 8);
+				try { Ui.Call(d, "btRead_Click"); } catch (TargetInvocationException) { }
+				Assert.True(Ui.Until(() => Scanner.Mode(f) == 2));
+				Assert.Equal(new[] { 171, 176, 182, 187, 192, 198, 202, 207 }, a);
+				try { Ui.Call(d, "btJiaozhun_Click"); } catch (TargetInvocationException) { }
+				Assert.Equal(b, a); // after calibration the signals equal the bases (100%)
+				guard.Stop();
+				Assert.False(late, string.Join("|", Ui.Messages));
+				Assert.Equal(2, Scanner.Mode(f));
+				Ui.Close(f);
+			}
+		}
+	}
+}
