@@ -511,7 +511,8 @@ namespace PRIVITIA
                 if (fs.Length > 0L)
                 {
                     BinaryFormatter bf = new BinaryFormatter();
-                    psOpenFile = (ProjectSerialize)bf.Deserialize(fs);
+                    // A file that is no serialized project keeps the empty description, so LoadProject says 文件类型错误！
+                    try { psOpenFile = (ProjectSerialize)bf.Deserialize(fs); } catch (System.Runtime.Serialization.SerializationException) { psOpenFile.sDeviceDescription = ""; }
                 }
                 fs.Close();
                 return true;

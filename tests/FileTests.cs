@@ -149,7 +149,7 @@ namespace PRIVITIA.Tests
 			ProjectSerialize ps = f.ps;
 			Answer(text, t => DialogResult.No);
 			Ui.Call(f, "tsmOpen_Click");
-			Assert.Equal("项目数据加载错误！", Ui.Messages[Ui.Messages.Count - 1]);
+			Assert.Equal("文件类型错误！", Ui.Messages[Ui.Messages.Count - 1]);
 			Assert.Same(ps, f.ps);
 			Answer(foreign, t => DialogResult.No);
 			Ui.Call(f, "tsmOpen_Click");
