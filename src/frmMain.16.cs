@@ -882,7 +882,8 @@ namespace PRIVITIA
                         myDelegateWithoutParameter = new DelegateWithoutParameter(() => { SerializeNow(); });
                         this.Invoke(myDelegateWithoutParameter);
 
-                        serialPortReadMiniBoundary();
+                        // A stop pressed while the UI thread saved the zone has already sent A9.
+                        if (iProgressValue == 1) serialPortReadMiniBoundary();
                         return false;
                     }
                     else
