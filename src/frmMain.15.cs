@@ -757,17 +757,8 @@ namespace PRIVITIA
                     // GetConfiguration reads the rebuilt project with the new type.
                     ps.iDeviceType = this.iDeviceType;
                     GetConfiguration(ps);
-                    // The point list gets one row per scan point of the new model, as Form1_Load builds it.
-                    listView1.Items.Clear();
-                    for (int i = 0; i < Program.iPointCount; i++)
-                    {
-                        ListViewItem item = new ListViewItem(new string[] { (i + 1).ToString(), (-45.0 + i * Program.dAngleResolution).ToString("F2"), "", "", "", "", "", "" });
-                        if (i % 2 == 0)
-                        {
-                            item.BackColor = Color.Gray;
-                        }
-                        listView1.Items.Add(item);
-                    }
+                    // The point list gets one row per scan point of the new model.
+                    InitPointList();
                     // The model is saved so that the next start uses it.
                     Registry.CurrentUser.OpenSubKey("SoftWare", true).CreateSubKey("PRIVITIA").SetValue("iDeviceType", this.iDeviceType, RegistryValueKind.DWord);
                     InitTools();

@@ -102,31 +102,37 @@ namespace PRIVITIA
                 GetConfiguration(ps);
                 picScan.MouseWheel += new MouseEventHandler(picScan_MouseWheel);
                 picMain.MouseWheel += new MouseEventHandler(picMain_MouseWheel);
-                // One row per scan point. The angle starts at -45 so the 270 degree sweep spans
-                // -45 to 225. Even rows are shaded gray; the six empty columns are filled later.
-                for (int i = 0; i < Program.iPointCount; i++)
-                {
-                    ListViewItem item = new ListViewItem((i + 1).ToString());
-                    double dTemp = 0;
-                    dTemp = -45.0 + 1 * i * Program.dAngleResolution;
-                    item.SubItems.Add(dTemp.ToString("F2"));
-                    item.SubItems.Add("");
-                    item.SubItems.Add("");
-                    item.SubItems.Add("");
-                    item.SubItems.Add("");
-                    item.SubItems.Add("");
-                    item.SubItems.Add("");
-                    if (i % 2 == 0)
-                    {
-                        item.BackColor = Color.Gray;
-                    }
-                    listView1.Items.Add(item);
-                }
+                InitPointList();
                 InitTools();
             }
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void InitPointList()
+        {
+            listView1.Items.Clear();
+            // One row per scan point. The angle starts at -45 so the 270 degree sweep spans
+            // -45 to 225. Even rows are shaded gray; the six empty columns are filled later.
+            for (int i = 0; i < Program.iPointCount; i++)
+            {
+                ListViewItem item = new ListViewItem((i + 1).ToString());
+                double dTemp = 0;
+                dTemp = -45.0 + 1 * i * Program.dAngleResolution;
+                item.SubItems.Add(dTemp.ToString("F2"));
+                item.SubItems.Add("");
+                item.SubItems.Add("");
+                item.SubItems.Add("");
+                item.SubItems.Add("");
+                item.SubItems.Add("");
+                item.SubItems.Add("");
+                if (i % 2 == 0)
+                {
+                    item.BackColor = Color.Gray;
+                }
+                listView1.Items.Add(item);
             }
         }
 
