@@ -730,6 +730,8 @@ namespace PRIVITIA
                 // Only a checked frame with reply 0xA4 is drawn. Anything else is asked for again.
                 if (CheckDataBoundary(bDatasReturn) && bDatasReturn[1] == 0xA4)
                 {
+                    // A frame that arrives after 停止扫描 is neither drawn nor asked for again.
+                    if (iCommunictionMode != 6) return false;
                     if (Program.iPointCountM > Program.iPointCount)
                     {
                         for (int m = 0; m < Program.iPointCount; m++)
@@ -756,8 +758,8 @@ namespace PRIVITIA
                     });
                     this.Invoke(myDelegateWithoutParameter);
                     // A new request goes out at once, so the contour keeps refreshing until the
-                    // mode changes.
-                    serialPortBoundaryScan();
+                    // mode changes (a stop pressed during Invoke has already changed it).
+                    if (iCommunictionMode == 6) serialPortBoundaryScan();
                     return false;
                 }
                 else
