@@ -1,9 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using Xunit;
 
 namespace PRIVITIA.Tests
@@ -117,12 +117,13 @@ namespace PRIVITIA.Tests
 				PointF[] pts = Ui.Get<PointF[]>(f, "ptsScan");
 				Assert.Equal(180, R(pts[90]), 0);
 				Assert.Equal(400, R(pts[450]), 0); // 180°: the left wall
+				Ui.Until(() => false, 50); // the next request is out, its reply awaited
 				Ui.Call(f, "tspScanContour_Click");
 				Assert.Equal(2, Scanner.Mode(f));
 				Assert.Equal("扫描轮廓线", bt.Text);
-				Ui.Until(() => false, 300); // a reply already on its way is still drawn
+				// Cleared at once: the reply on its way is not drawn over the cleared area.
 				Ui.Call(f, "tspClearScan_Click");
-				Assert.All(Ui.Get<PointF[]>(f, "ptsScan"), p => Assert.True(p.IsEmpty));
+				Assert.False(Ui.Until(() => Ui.Get<PointF[]>(f, "ptsScan").Any(p => !p.IsEmpty), 1500));
 				Ui.Close(f);
 			}
 		}
@@ -149,35 +150,58 @@ namespace PRIVITIA.Tests
 			}
 		}
 
+		static string[] Labels(frmAdcShow d, string series)
+		{
+			var points = Ui.Get<List<KeyValuePair<string, double>>>(Ui.Get<Series>(d, series).Points, "points");
+			return points.Select(p => p.Key).ToArray();
+		}
+
 		[Fact]
-		public void WindowDiagnosisReadsBasesAndSignalsAndCalibrationEqualsThem()
+		public void WindowDiagnosisShowsSignalsOverBasesAndCalibrationBringsThemTo100()
 		{
 			using (new Scanner(44))
 			{
 				frmMain f = Connected();
 				// The handlers wait for bReadAdcDone without a time limit; a guard ends the wait.
 				bool late = false;
-				Timer guard = new Timer { Interval = 15000 };
+				Timer guard = new Timer { Interval = 30000 };
 				guard.Tick += (s, e) => { late = true; f.bReadAdcDone = true; };
 				guard.Start();
-				// 71-74: bases and signals. Mono's chart is a stub (NotImplementedException), so the
-				// dialog that would show them as bars cannot be built here; the reads come first.
-				try { Ui.Call(f, "tsmADC_Click"); } catch (TargetInvocationException) { }
-				Assert.True(Ui.Until(() => Scanner.Mode(f) == 2)); // as the dialog's own message loop would
-				int[] b = Ui.Get<int[]>(f, "iADCBase"), a = Ui.Get<int[]>(f, "iADC");
-				Assert.Equal(new[] { 180, 188, 196, 204, 212, 220, 228, 236 }, b);
-				Assert.Equal(new[] { 171, 176, 182, 187, 192, 198, 202, 207 }, a);
-				// 读取 and 校准 (CC, then 71-74) on the dialog, up to where it redraws the chart.
-				frmAdcShow d = (frmAdcShow)FormatterServices.GetUninitializedObject(typeof(frmAdcShow));
-				Ui.Set(d, "frmParent", f);
-				Array.Clear(a, 0, 8);
-				try { Ui.Call(d, "btRead_Click"); } catch (TargetInvocationException) { }
-				Assert.True(Ui.Until(() => Scanner.Mode(f) == 2));
-				Assert.Equal(new[] { 171, 176, 182, 187, 192, 198, 202, 207 }, a);
-				try { Ui.Call(d, "btJiaozhun_Click"); } catch (TargetInvocationException) { }
-				Assert.Equal(b, a); // after calibration the signals equal the bases (100%)
+				string[] shown = null, read = null, calibrated = null, bases = null;
+				int[] a = Ui.Get<int[]>(f, "iADC");
+				Ui.Answer = d =>
+				{
+					if (!(d is frmAdcShow w)) return Ui.DefaultAnswer(d);
+					if (shown != null) return DialogResult.None;
+					shown = Labels(w, "sADC");
+					bases = Labels(w, "sADCBase");
+					// The buttons are pressed from the window's own message loop, which answers
+					// their message boxes.
+					w.BeginInvoke(new Action(() =>
+					{
+						try
+						{
+							Array.Clear(a, 0, 8);
+							Ui.Call(w, "btRead_Click");
+							read = Labels(w, "sADC");
+							Ui.Call(w, "btJiaozhun_Click");
+							calibrated = Labels(w, "sADC");
+						}
+						catch (Exception ex) { Ui.Messages.Add(ex.ToString()); }
+						Ui.Get<Button>(w, "btBack").PerformClick();
+					}));
+					return DialogResult.None;
+				};
+				Ui.Call(f, "tsmADC_Click");
 				guard.Stop();
 				Assert.False(late, string.Join("|", Ui.Messages));
+				Assert.Equal(new[] { 180, 188, 196, 204, 212, 220, 228, 236 }, Ui.Get<int[]>(f, "iADCBase"));
+				string[] expected = { "1(95%)", "2(93%)", "3(92%)", "4(91%)", "5(90%)", "6(90%)", "7(88%)" };
+				Assert.Equal(expected, shown);
+				Assert.Equal(expected, bases);
+				Assert.Equal(expected, read); // 读取 asked the scanner again
+				Assert.Equal(Enumerable.Range(1, 7).Select(i => i + "(100%)"), calibrated);
+				Assert.Contains("窗口校准成功！", Ui.Messages);
 				Assert.Equal(2, Scanner.Mode(f));
 				Ui.Close(f);
 			}

@@ -51,8 +51,10 @@ namespace PRIVITIA.Tests
 
 		static void Tick(object sender, EventArgs e)
 		{
-			foreach (Form o in Application.OpenForms)
+			// The newest first: a message box opened from a dialog is answered before the dialog.
+			for (int k = Application.OpenForms.Count - 1; k >= 0; k--)
 			{
+				Form o = Application.OpenForms[k];
 				if (o == main || !o.Modal || o.Tag as string == "answered") continue;
 				o.Tag = "answered";
 				FieldInfo fi = o.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
