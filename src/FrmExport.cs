@@ -28,7 +28,15 @@ namespace PRIVITIA
 
             // Export runs on a worker thread so the dialog stays responsive. timer1 closes the
             // form once bfinished is set.
-            Thread th = new Thread(ExportData);
+            Thread th = new Thread(() =>
+            {
+                try { ExportData(); }
+                catch (Exception ex)
+                {
+                    if (!IsDisposed) MessageBox.Show(ex.Message);
+                    bfinished = true;
+                }
+            });
             th.Start();
         }
 
@@ -119,7 +127,7 @@ namespace PRIVITIA
 
             ds.WriteXml(strfile);
 
-            // Set only after WriteXml returns, so the timer never closes the form before the file
+            // On success, set only after WriteXml returns, so the timer never closes the form before the file
             // is written.
             bfinished = true;
         }
