@@ -835,6 +835,8 @@ namespace PRIVITIA
 			iCurstep = alEdit.Add(es);
 			toolStripButton1.Enabled = true;
 			toolStripButton1.Image = PRIVITIA.Properties.Resources.撤销;
+			toolStripButton2.Enabled = false;
+			toolStripButton2.Image = PRIVITIA.Properties.Resources.恢复禁;
 		}
 
 		private void lvPoints_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
