@@ -300,20 +300,28 @@ namespace PRIVITIA
             }
             catch (Exception ex)
             {
+                bUsbOut = true;
+                iCommunictionMode = 0;
+                InitTools();
+                MessageBox.Show("读取ADC异常！");
             }
         }
         void tsmADC_Click(object sender, EventArgs e)
         {
-            // Mode 10 sends the reply to the ADC handling. The loop below exits only when
-            // bReadAdcDone becomes true, and it keeps the UI responsive while it waits.
+            // Mode 10 sends the reply to the ADC handling. The loop below exits when
+            // bReadAdcDone becomes true or the link is lost, and it keeps the UI responsive while it waits.
             bReadAdcDone = false;
             iCommunictionMode = 10; //读模拟电源ADC值
             iProgressValue = 1;
             ReadSignalAmplitude(1);
-            while (!bReadAdcDone)
+            while (!bReadAdcDone && !bUsbOut)
             {
                 Thread.Sleep(10);
                 Application.DoEvents();
+            }
+            if (!bReadAdcDone)
+            {
+                return;
             }
             frmAdcShow frmShow = new frmAdcShow(iADCBase, iADC, this);
             frmShow.ShowDialog();
