@@ -485,7 +485,7 @@ namespace PRIVITIA
 					this.ps.iGridWidthReal = (int)((double)this.ps.iGridWidth * dScaleX);
 					break;
 				case -90:
-					dScaleX = dMaxX / (double)(this.picMain.Height - 50);
+					dScaleX = dMaxX / (double)(this.picMain.Height / 2 - 50);
 					if ((double)rec.Bottom <= 0.0 && (double)rec.Top < 0.0)
 					{
 						dScaleY = Math.Abs(rec.Top) / 180f;
