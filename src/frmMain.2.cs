@@ -180,6 +180,8 @@ namespace PRIVITIA
 
 				Pen penGrid;
                 penGrid = new Pen(Brushes.Gray);
+				SolidBrush brushGridScan = new SolidBrush(psScan.colorGrid);
+				SolidBrush brushGridMain = new SolidBrush(ps.colorGrid);
 
 				//绘制网格线
 				
@@ -194,10 +196,13 @@ namespace PRIVITIA
 
 					//绘制竖直线
                     g.DrawLine(penGrid, iScanCenterX + i * psScan.iGridWidth, 0, iScanCenterX + i * psScan.iGridWidth, iHeight);
-                    g.DrawString((i * psScan.iGridWidthReal).ToString(), this.Font, new SolidBrush(psScan.colorGrid), iScanCenterX + i * psScan.iGridWidth, iScanCenterY + 2);
+                    g.DrawString((i * psScan.iGridWidthReal).ToString(), this.Font, brushGridScan, iScanCenterX + i * psScan.iGridWidth, iScanCenterY + 2);
                     g.DrawLine(penGrid, iScanCenterX - i * psScan.iGridWidth, 0, iScanCenterX - i * psScan.iGridWidth, iHeight);
-                    g.DrawString((i * psScan.iGridWidthReal).ToString(), this.Font, new SolidBrush(ps.colorGrid), iScanCenterX - i * psScan.iGridWidth, iScanCenterY + 2);
+                    g.DrawString((i * psScan.iGridWidthReal).ToString(), this.Font, brushGridMain, iScanCenterX - i * psScan.iGridWidth, iScanCenterY + 2);
 				}
+				brushGridScan.Dispose();
+				brushGridMain.Dispose();
+				penGrid.Dispose();
                 //绘制死区
 				iEllipsePixs = (int)(psScan.dRadiusDead * psScan.iGridWidth / psScan.iGridWidthReal);
 				Rectangle recDeadZone;
@@ -205,11 +210,11 @@ namespace PRIVITIA
 				
 				if(psScan.dEnd == 0) 
 				{
-					ps.dEnd = 180+45;
+					psScan.dEnd = 180+45;
                 }
                 if (psScan.dStart == 0)
                 {
-                    ps.dStart = -45;
+                    psScan.dStart = -45;
                 }
 
 				g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -219,6 +224,7 @@ namespace PRIVITIA
                 {
                     g.FillPie(brushDead, recDeadZone, (float)(135d + iRotateAngle), 270f);
                 }
+				brushDead.Dispose();
 				brushDead = new SolidBrush(Color.FromArgb(128, Color.LightGray));
 
 				
@@ -232,6 +238,7 @@ namespace PRIVITIA
 				RectangleF recMaximumSpeed = new RectangleF((float)(iScanCenterX - (100 * Program.iMaxDistDistance / dWidthScale)), (float)(iScanCenterY - (100 * Program.iMaxDistDistance / dWidthScale)), (float)(200 * Program.iMaxDistDistance / dWidthScale), (float)(200 * Program.iMaxDistDistance / dWidthScale));
 				g.FillPie(Brushes.LightGray, (float)(iScanCenterX - (100 * Program.iMaxDistDistance / dWidthScale)), (float)(iScanCenterY - (100 * Program.iMaxDistDistance / dWidthScale)), (float)(200 * Program.iMaxDistDistance / dWidthScale), (float)(200 * Program.iMaxDistDistance / dWidthScale), 45f, 90f);
 				g.DrawEllipse(Pens.LightGray, recMaximumSpeed);
+				brushDead.Dispose();
 
 			}
 			catch(Exception)
@@ -489,7 +496,7 @@ namespace PRIVITIA
 		{
 			if (strf != "")
 			{
-                FileStream fs = new FileStream(strfile, FileMode.Create, FileAccess.Write, FileShare.None);
+                FileStream fs = new FileStream(strf, FileMode.Create, FileAccess.Write, FileShare.None);
                 BinaryFormatter bf = new BinaryFormatter();
                 bf.Serialize(fs, ps);
                 fs.Close();
