@@ -113,6 +113,9 @@ namespace PRIVITIA
                                 return;
                             }
                         }
+                        this.strContent = "配置传输完毕！";
+                        this.iProgressValue = 51;
+                        this.CommunicationClose();
                     }
                 }
                 else if (this.iProgressValue < 51)
