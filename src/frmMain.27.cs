@@ -284,6 +284,9 @@ namespace PRIVITIA
                                         // distances are given in that unit.
                                         Program.iUnit = 0;
 
+                                        Program.iPointCount = (int)(270 / Program.dAngleResolution) + 1;
+                                        Program.iPointCountM = (int)(270 / Program.dAngleResolutionM) + 1;
+
                                         myDelegateWithoutParameter = delegate ()
                                         {
                                             InitTools();
@@ -450,6 +453,9 @@ namespace PRIVITIA
                                         Program.dLaserZone2Distance = 10000;
                                         Program.dLaserZone3Distance = 30000;
                                         Program.iUnit = 0;
+
+                                        Program.iPointCount = (int)(270 / Program.dAngleResolution) + 1;
+                                        Program.iPointCountM = (int)(270 / Program.dAngleResolutionM) + 1;
 
                                         myDelegateWithoutParameter = delegate ()
                                         {
