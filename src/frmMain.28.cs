@@ -455,7 +455,20 @@ namespace PRIVITIA
             }
             catch (System.Exception ex)
             {
-                myDelegateWithoutParameter = delegate { MessageBox.Show(ex.Message); };
+                iCommunictionMode = 0;
+                try
+                {
+                    if (serialPort1.IsOpen)
+                    {
+                        serialPort1.Close();
+                    }
+                    // Invoke throws once the form is closed; the thread then ends quietly.
+                    myDelegateWithoutParameter = delegate { InitTools(); MessageBox.Show(ex.Message); };
+                    this.Invoke(myDelegateWithoutParameter);
+                }
+                catch (System.Exception)
+                {
+                }
                 return;
             }
         }
