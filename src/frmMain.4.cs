@@ -274,9 +274,17 @@ namespace PRIVITIA
 					{
 						this.recSelected.X = (float)e.X;
 					}
+					else
+					{
+						this.recSelected.X = (float)this.pSelRectLeft.X;
+					}
 					if (e.Y < this.pSelRectLeft.Y)
 					{
 						this.recSelected.Y = (float)e.Y;
+					}
+					else
+					{
+						this.recSelected.Y = (float)this.pSelRectLeft.Y;
 					}
 					this.tsbCopy.Enabled = false;
 				}
