@@ -149,14 +149,18 @@ namespace PRIVITIA
 				frmParent.WindowJiaozhun();
 				frmParent.iCommunictionMode = 10;
 				frmParent.iProgressValue = 0;
-				// The loop ends only when frmParent sets bReadAdcDone. Sleep with DoEvents keeps
-				// the form painting and responding in the meantime.
-				while (!frmParent.bReadAdcDone)
+				// The loop ends when frmParent sets bReadAdcDone or the link is lost. Sleep with
+				// DoEvents keeps the form painting and responding in the meantime.
+				while (!frmParent.bReadAdcDone && !frmParent.bUsbOut)
 				{
 					System.Threading.Thread.Sleep(10);
 					Application.DoEvents();
 				}
 				bReading = false;
+				if (!frmParent.bReadAdcDone)
+				{
+					return;
+				}
 				// These are reference assignments, not copies as in the constructor. Any later
 				// writes by frmParent to these arrays are picked up on the next redraw.
 				iADCBase = frmParent.iADCBase;
@@ -252,7 +256,7 @@ namespace PRIVITIA
 				// This handler sets iProgressValue to 1 where calibration sets it to 0. Otherwise
 				// it follows the same steps.
 				frmParent.iProgressValue = 1;
-				while (!frmParent.bReadAdcDone)
+				while (!frmParent.bReadAdcDone && !frmParent.bUsbOut)
 				{
 					System.Threading.Thread.Sleep(10);
 					Application.DoEvents();

@@ -812,6 +812,7 @@ namespace PRIVITIA
             }
             catch (System.Exception ex)
             {
+                bUsbOut = true;
                 MessageBox.Show("串口通信错误！" + ex.Message);
             }
         }
