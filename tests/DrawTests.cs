@@ -122,6 +122,9 @@ namespace PRIVITIA.Tests
 			Ui.Call(f, "tsbSelect_Click");
 			Drag(f, Px(cx + 190, cy + 5), Px(cx + 210, cy - 40));
 			Assert.Equal(21, C<ArrayList>(f, "alSelected").Count);
+			// A box pulled left of its corner and back to the right keeps that corner.
+			Drag(f, Px(cx + 190, cy + 5), Px(cx + 150, cy + 5), Px(cx + 210, cy - 40));
+			Assert.Equal(21, C<ArrayList>(f, "alSelected").Count);
 			Assert.True(C<ToolStripButton>(f, "tsbCopy").Enabled);
 			// 复制, move the view a grid right, 粘贴 into 防区三 (same place) and 防区一 (at its limit 200).
 			Ui.Call(f, "tsbCopy_Click");
@@ -206,6 +209,7 @@ namespace PRIVITIA.Tests
 			Ui.Call(f, "tsbLine_Click");
 			Line(f, At(f, 0, 40), At(f, 90, 30));
 			string rows = null, sorted = null;
+			bool redo = true;
 			Ui.Answer = d => d is frmEdit ? During(d, () =>
 			{
 				ListView lv = C<ListView>(d, "lvPoints");
@@ -220,6 +224,12 @@ namespace PRIVITIA.Tests
 					Ui.Call(d, "btSave_Click");
 					rows += lv.Items.Count + ";";
 				}
+				// 撤销 that point and save it again: nothing is left to 恢复.
+				Ui.Call(d, "toolStripButton1_Click");
+				Ui.Call(d, "tsbAdd_Click");
+				x.Text = "-100"; y.Text = "0";
+				Ui.Call(d, "btSave_Click");
+				redo = C<ToolStripButton>(d, "toolStripButton2").Enabled;
 				// Move (0,120) up by 1 with Y+; move the point at 0° to 10°, radius 150 (then 201: refused).
 				row("270").Selected = true;
 				Ui.Call(d, "btAddY_Click");
@@ -247,6 +257,7 @@ namespace PRIVITIA.Tests
 			}) : Ui.DefaultAnswer(d);
 			Ui.Call(f, "tsbEdit_Click");
 			Assert.Equal("2;2;2;3;2;3;2", rows);
+			Assert.False(redo);
 			Assert.Equal(new[] { "边界距离必须大于5CM！", "坐标输入超出范围请重新输入", "坐标输入错误，请重新输入!" }, Ui.Messages.GetRange(1, 3));
 			Assert.Equal("270;110;", sorted);
 			PointF[] z = Zone(f, 0);

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
@@ -191,6 +192,11 @@ namespace PRIVITIA.Tests
 			Assert.Equal(z2, Zone(f, 1, 1));
 			Assert.Equal(0, Count(Zone(f, 1, 0)) + Count(Zone(f, 2, 0)));
 			Assert.DoesNotContain("导入异常！", Ui.Messages);
+			// A file that cannot be written is reported, and the export dialog closes.
+			Answer("/proc/zones.xml");
+			Ui.Call(f, "tsbExport_Click");
+			Assert.Contains(Ui.Messages, m => m.Contains("/proc/zones.xml"));
+			Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), d => d is frmExport);
 			Ui.Close(f);
 		}
 
