@@ -10,7 +10,6 @@ namespace PRIVITIA
 {
 	public partial class frmMain : Form
 	{
-		// Token: 0x06000169 RID: 361 RVA: 0x0000B61C File Offset: 0x0000985C
 		private bool CaseAvtice(int iCase)
 		{
 			// Sends the zone selection of one case to the device as an 8-byte frame: six data
@@ -69,7 +68,6 @@ namespace PRIVITIA
 			return false;
 		}
 
-		// Token: 0x06000289 RID: 649 RVA: 0x000191AA File Offset: 0x000173AA
 		private void picScan_MouseEnter(object sender, EventArgs e)
 		{
 			// Taking focus on mouse enter lets keyboard and wheel input reach the picture box
@@ -77,7 +75,6 @@ namespace PRIVITIA
 			this.picScan.Focus();
 		}
 
-		// Token: 0x0600028A RID: 650 RVA: 0x000191B7 File Offset: 0x000173B7
 		private void picScan_Resize(object sender, EventArgs e)
 		{
 			// The up and down buttons are offset by the status panel height, because the panel
@@ -92,7 +89,6 @@ namespace PRIVITIA
 			this.btScanMoveRight.Top = (this.picScan.Height - this.btScanMoveRight.Height) / 2;
 		}
 
-		// Token: 0x0600028B RID: 651 RVA: 0x000191F3 File Offset: 0x000173F3
 		private void btScanMoveUp_Click(object sender, EventArgs e)
 		{
 			// Panning moves the view centre by one grid step of the scan drawing, so repeated
@@ -101,28 +97,24 @@ namespace PRIVITIA
 			this.picScan.Invalidate();
 		}
 
-		// Token: 0x0600028C RID: 652 RVA: 0x00019216 File Offset: 0x00017416
 		private void btScanMoveDown_Click(object sender, EventArgs e)
 		{
 			this.iScanCenterY += this.psScan.iGridWidth;
 			this.picScan.Invalidate();
 		}
 
-		// Token: 0x0600028D RID: 653 RVA: 0x00019239 File Offset: 0x00017439
 		private void btScanMoveLeft_Click(object sender, EventArgs e)
 		{
 			this.iScanCenterX -= this.psScan.iGridWidth;
 			this.picScan.Invalidate();
 		}
 
-		// Token: 0x0600028E RID: 654 RVA: 0x0001925C File Offset: 0x0001745C
 		private void btScanMoveRight_Click(object sender, EventArgs e)
 		{
 			this.iScanCenterX += this.psScan.iGridWidth;
 			this.picScan.Invalidate();
 		}
 
-		// Token: 0x0600028F RID: 655 RVA: 0x00019280 File Offset: 0x00017480
 		private void tspScanContour_Click(object sender, EventArgs e)
 		{
 			try
@@ -152,7 +144,6 @@ namespace PRIVITIA
 			}
 		}
 
-		// Token: 0x06000290 RID: 656 RVA: 0x00019300 File Offset: 0x00017500
 		private void tspClearScan_Click(object sender, EventArgs e)
 		{
 			try
@@ -167,13 +158,11 @@ namespace PRIVITIA
 			}
 		}
 
-		// Token: 0x06000295 RID: 661 RVA: 0x00019363 File Offset: 0x00017563
 		private void picMain_MouseEnter(object sender, EventArgs e)
 		{
 			this.picMain.Focus();
 		}
 
-		// Token: 0x06000296 RID: 662 RVA: 0x00019370 File Offset: 0x00017570
 		private void picMain_MouseEnter_1(object sender, EventArgs e)
 		{
 			this.picMain.Focus();
@@ -192,7 +181,6 @@ namespace PRIVITIA
 			this.picMain.Cursor = Cursors.Arrow;
 		}
 
-		// Token: 0x06000298 RID: 664 RVA: 0x00019420 File Offset: 0x00017620
 		private void tsbUsergroup_Click(object sender, EventArgs e)
 		{
 			// The user dialog opens only if the stored user data loaded, because it is seeded with
@@ -209,7 +197,6 @@ namespace PRIVITIA
 			}
 		}
 
-		// Token: 0x06000299 RID: 665 RVA: 0x0001948C File Offset: 0x0001768C
 		private void tsmPassword_Click(object sender, EventArgs e)
 		{
 			frmPassword frmPassword = new frmPassword(this.strPwd);
@@ -223,7 +210,6 @@ namespace PRIVITIA
 			}
 		}
 
-		// Token: 0x0600029A RID: 666 RVA: 0x000194E8 File Offset: 0x000176E8
 		private void tsmUserGroup_Click(object sender, EventArgs e)
 		{
 			if (this.loadfromfile())
@@ -238,7 +224,6 @@ namespace PRIVITIA
 			}
 		}
 
-		// Token: 0x0600029B RID: 667 RVA: 0x00019554 File Offset: 0x00017754
 		private void tsbSetting_Click(object sender, EventArgs e)
 		{
 			// The current project is serialized before the setup dialog opens, so the rebuild
@@ -257,7 +242,6 @@ namespace PRIVITIA
 			this.picMain.Invalidate();
 		}
 
-		// Token: 0x0600029D RID: 669 RVA: 0x000195B8 File Offset: 0x000177B8
 		private void ckbCase1_Click(object sender, EventArgs e)
 		{
 			// Enabling or disabling a case also enables or disables its four zone selectors and
@@ -294,7 +278,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x0600029E RID: 670 RVA: 0x00019710 File Offset: 0x00017910
 		private void ckbCase2_Click(object sender, EventArgs e)
 		{
 			this.cmbC2z1.Enabled = this.ckbCase2.Checked;
@@ -325,7 +308,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x0600029F RID: 671 RVA: 0x00019868 File Offset: 0x00017A68
 		private void ckbCase3_Click(object sender, EventArgs e)
 		{
 			this.cmbC3z1.Enabled = this.ckbCase3.Checked;
@@ -356,7 +338,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x060002A0 RID: 672 RVA: 0x000199C0 File Offset: 0x00017BC0
 		private void ckbCase4_Click(object sender, EventArgs e)
 		{
 			this.cmbC4z1.Enabled = this.ckbCase4.Checked;
@@ -387,7 +368,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x060002A1 RID: 673 RVA: 0x00019B18 File Offset: 0x00017D18
 		private void tsmPreview_Click(object sender, EventArgs e)
 		{
 			try
@@ -401,7 +381,6 @@ namespace PRIVITIA
 			}
 		}
 
-		// Token: 0x060002A2 RID: 674 RVA: 0x00019B5C File Offset: 0x00017D5C
 		public void adjustScale(RectangleF rec)
 		{
 			double dMaxX;
@@ -543,31 +522,26 @@ namespace PRIVITIA
 			}
 		}
 
-		// Token: 0x060002A3 RID: 675 RVA: 0x0000D4EE File Offset: 0x0000B6EE
 		private void btLeft_MouseEnter(object sender, EventArgs e)
 		{
 			this.picMain.Cursor = Cursors.Arrow;
 		}
 
-		// Token: 0x060002A4 RID: 676 RVA: 0x0000D4EE File Offset: 0x0000B6EE
 		private void btUp_MouseEnter(object sender, EventArgs e)
 		{
 			this.picMain.Cursor = Cursors.Arrow;
 		}
 
-		// Token: 0x060002A5 RID: 677 RVA: 0x0000D4EE File Offset: 0x0000B6EE
 		private void btRight_MouseEnter(object sender, EventArgs e)
 		{
 			this.picMain.Cursor = Cursors.Arrow;
 		}
 
-		// Token: 0x060002A6 RID: 678 RVA: 0x0000D4EE File Offset: 0x0000B6EE
 		private void btDown_MouseEnter(object sender, EventArgs e)
 		{
 			this.picMain.Cursor = Cursors.Arrow;
 		}
 
-		// Token: 0x060002B4 RID: 692 RVA: 0x0001A35C File Offset: 0x0001855C
 		private void tsnmHelp_Click(object sender, EventArgs e)
 		{
 			help help = new help();
@@ -689,7 +663,6 @@ namespace PRIVITIA
 			this.iCurrentStep16 = -1;
 		}
 
-		// Token: 0x060002B6 RID: 694 RVA: 0x0001A3F0 File Offset: 0x000185F0
 		private void AllViewWindowsRefresh()
 		{
 			// All sixteen case previews and both main views are redrawn together, so they show the
@@ -714,7 +687,6 @@ namespace PRIVITIA
 			this.picScan.Invalidate();
 		}
 
-		// Token: 0x060002B8 RID: 696 RVA: 0x0001A4A8 File Offset: 0x000186A8
 		private void ckbCase5_Click(object sender, EventArgs e)
 		{
 			this.cmbC5z1.Enabled = this.ckbCase5.Checked;
@@ -745,7 +717,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x060002B9 RID: 697 RVA: 0x0001A600 File Offset: 0x00018800
 		private void ckbCase6_Click(object sender, EventArgs e)
 		{
 			this.cmbC6z1.Enabled = this.ckbCase6.Checked;
@@ -776,7 +747,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x060002BA RID: 698 RVA: 0x0001A758 File Offset: 0x00018958
 		private void ckbCase7_Click(object sender, EventArgs e)
 		{
 			this.cmbC7z1.Enabled = this.ckbCase7.Checked;
@@ -807,7 +777,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x060002BB RID: 699 RVA: 0x0001A8B0 File Offset: 0x00018AB0
 		private void ckbCase8_Click(object sender, EventArgs e)
 		{
 			this.cmbC8z1.Enabled = this.ckbCase8.Checked;
@@ -838,7 +807,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x060002BC RID: 700 RVA: 0x0001AA08 File Offset: 0x00018C08
 		private void ckbCase9_Click(object sender, EventArgs e)
 		{
 			this.cmbC9z1.Enabled = this.ckbCase9.Checked;
@@ -869,7 +837,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x060002BD RID: 701 RVA: 0x0001AB60 File Offset: 0x00018D60
 		private void ckbCase10_Click(object sender, EventArgs e)
 		{
 			this.cmbC10z1.Enabled = this.ckbCase10.Checked;
@@ -900,7 +867,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x060002BE RID: 702 RVA: 0x0001ACB8 File Offset: 0x00018EB8
 		private void ckbCase11_Click(object sender, EventArgs e)
 		{
 			this.cmbC11z1.Enabled = this.ckbCase11.Checked;
@@ -931,7 +897,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x060002BF RID: 703 RVA: 0x0001AE10 File Offset: 0x00019010
 		private void ckbCase12_Click(object sender, EventArgs e)
 		{
 			this.cmbC12z1.Enabled = this.ckbCase12.Checked;
@@ -962,7 +927,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x060002C0 RID: 704 RVA: 0x0001AF68 File Offset: 0x00019168
 		private void ckbCase13_Click(object sender, EventArgs e)
 		{
 			this.cmbC13z1.Enabled = this.ckbCase13.Checked;
@@ -993,7 +957,6 @@ namespace PRIVITIA
 			this.bSaved = false;
 		}
 
-		// Token: 0x060002C1 RID: 705 RVA: 0x0001B0C0 File Offset: 0x000192C0
 		private void ckbCase14_Click(object sender, EventArgs e)
 		{
 			this.cmbC14z1.Enabled = this.ckbCase14.Checked;
