@@ -8,7 +8,7 @@ using Xunit;
 
 namespace PRIVITIA.Tests
 {
-	// Live monitoring, contour scans and window diagnosis against the stand-in (issue 7). The
+	// Live monitoring, contour scans and window diagnosis against the stand-in. The
 	// stand-in's room for model 44: walls at x = -400 and 180, y = -240 and 800.
 	public class MonitorTests
 	{

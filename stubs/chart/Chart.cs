@@ -1,5 +1,5 @@
 // A plain stand-in for the chart of System.Windows.Forms.DataVisualization, whose Chart Mono leaves
-// unimplemented (issue 12); it is not part of the program. Only the members frmAdcShow calls. It
+// unimplemented; it is not part of the program. Only the members frmAdcShow calls. It
 // keeps the series and points it is given and paints them simply: per category one bar per series,
 // the category under the bars, the value over a bar when its series shows labels, and the series
 // names as a legend. It repaints when points change.

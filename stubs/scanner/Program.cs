@@ -1,4 +1,4 @@
-// Stands in for the safety laser scanner on the far end of the serial cable (issue 5).
+// Stands in for the safety laser scanner on the far end of the serial cable.
 // Usage: scanner <tty> [model]; model 44 (default), 60, 76, 15107, 15875 or 16042.
 // Speaks ../../../shared/PROTOCOL.md; every reply is computed from the device state below.
 using System;
