@@ -31,17 +31,17 @@ namespace PRIVITIA
 			frmRectangle frmRect = new frmRectangle(this.iFieldSelected, this.iDeviceType);
 			if (frmRect.ShowDialog() == DialogResult.OK)
 			{
-				double num = Convert.ToDouble(frmRect.txtLength.Text);
-				double num2 = Convert.ToDouble(frmRect.txtLeft.Text);
-				double num3 = Convert.ToDouble(frmRect.txtRight.Text);
-				PointF[] array = new PointF[4];
+				double dLength = Convert.ToDouble(frmRect.txtLength.Text);
+				double dLeft = Convert.ToDouble(frmRect.txtLeft.Text);
+				double dRight = Convert.ToDouble(frmRect.txtRight.Text);
+				PointF[] pCorners = new PointF[4];
 				// Corners run from the right edge at the origin line, up to the far edge, across
 				// to the left and back, in device units. The left width is negated so it lies on
 				// the negative X side.
-				array[0] = this.PhysicsToScreen(new PointF((float)num3, 0f));
-				array[1] = this.PhysicsToScreen(new PointF((float)num3, (float)num));
-				array[2] = this.PhysicsToScreen(new PointF((float)(-num2), (float)num));
-				array[3] = this.PhysicsToScreen(new PointF((float)(-num2), 0f));
+				pCorners[0] = this.PhysicsToScreen(new PointF((float)dRight, 0f));
+				pCorners[1] = this.PhysicsToScreen(new PointF((float)dRight, (float)dLength));
+				pCorners[2] = this.PhysicsToScreen(new PointF((float)(-dLeft), (float)dLength));
+				pCorners[3] = this.PhysicsToScreen(new PointF((float)(-dLeft), 0f));
 				if (this.iFieldSelected == 0)
 				{
 					// A fresh array replaces the zone, so the rectangle discards every point
@@ -52,8 +52,8 @@ namespace PRIVITIA
 						// Index = (angle + 45) / resolution; with a resolution of 0.5, a corner at
 						// 90 degrees lands in slot 270. The other slots stay PointF.Empty, so the
 						// array holds only the four corners at their angular positions.
-						int num4 = (int)(((double)this.getAngel(array[i].X, array[i].Y) + 45.0) * 100.0 / (Program.dAngleResolution * 100.0));
-						this.pProtectField[num4] = array[i];
+						int iID = (int)((this.getAngel(pCorners[i].X, pCorners[i].Y) + 45.0) * 100.0 / (Program.dAngleResolution * 100.0));
+						this.pProtectField[iID] = pCorners[i];
 					}
 				}
 				else if (this.iFieldSelected == 1)
@@ -61,8 +61,8 @@ namespace PRIVITIA
 					this.pAlarmField = new PointF[Program.iPointCount];
 					for (int i = 0; i < 4; i++)
 					{
-						int num5 = (int)(((double)this.getAngel(array[i].X, array[i].Y) + 45.0) * 100.0 / (Program.dAngleResolution * 100.0));
-						this.pAlarmField[num5] = array[i];
+						int iID = (int)((this.getAngel(pCorners[i].X, pCorners[i].Y) + 45.0) * 100.0 / (Program.dAngleResolution * 100.0));
+						this.pAlarmField[iID] = pCorners[i];
 					}
 				}
 				else if (this.iFieldSelected == 2)
@@ -70,8 +70,8 @@ namespace PRIVITIA
 					this.pProtectZone3 = new PointF[Program.iPointCount];
 					for (int i = 0; i < 4; i++)
 					{
-						int num6 = (int)(((double)this.getAngel(array[i].X, array[i].Y) + 45.0) * 100.0 / (Program.dAngleResolution * 100.0));
-						this.pProtectZone3[num6] = array[i];
+						int iID = (int)((this.getAngel(pCorners[i].X, pCorners[i].Y) + 45.0) * 100.0 / (Program.dAngleResolution * 100.0));
+						this.pProtectZone3[iID] = pCorners[i];
 					}
 				}
 				// With no field set active, the method returns before the toolbar button is
@@ -616,64 +616,64 @@ namespace PRIVITIA
 			RectangleF result;
 			try
 			{
-				float num = 0f;
-				float num2 = 0f;
-				float num3 = 0f;
-				float num4 = 0f;
+				float fMinX = 0f;
+				float fMaxX = 0f;
+				float fMinY = 0f;
+				float fMaxY = 0f;
 				// All three arrays must hold at least Program.iPointCount points. A shorter or
 				// null array lands in the catch and yields an empty rectangle.
 				for (int i = 0; i < Program.iPointCount; i++)
 				{
-					if (num > pProtect[i].X)
+					if (fMinX > pProtect[i].X)
 					{
-						num = pProtect[i].X;
+						fMinX = pProtect[i].X;
 					}
-					if (num > pAlarm[i].X)
+					if (fMinX > pAlarm[i].X)
 					{
-						num = pAlarm[i].X;
+						fMinX = pAlarm[i].X;
 					}
-					if (num > pProtect3[i].X)
+					if (fMinX > pProtect3[i].X)
 					{
-						num = pProtect3[i].X;
+						fMinX = pProtect3[i].X;
 					}
-					if (num2 < pProtect[i].X)
+					if (fMaxX < pProtect[i].X)
 					{
-						num2 = pProtect[i].X;
+						fMaxX = pProtect[i].X;
 					}
-					if (num2 < pAlarm[i].X)
+					if (fMaxX < pAlarm[i].X)
 					{
-						num2 = pAlarm[i].X;
+						fMaxX = pAlarm[i].X;
 					}
-					if (num2 < pProtect3[i].X)
+					if (fMaxX < pProtect3[i].X)
 					{
-						num2 = pProtect3[i].X;
+						fMaxX = pProtect3[i].X;
 					}
-					if (num3 > pProtect[i].Y)
+					if (fMinY > pProtect[i].Y)
 					{
-						num3 = pProtect[i].Y;
+						fMinY = pProtect[i].Y;
 					}
-					if (num3 > pAlarm[i].Y)
+					if (fMinY > pAlarm[i].Y)
 					{
-						num3 = pAlarm[i].Y;
+						fMinY = pAlarm[i].Y;
 					}
-					if (num3 > pProtect3[i].Y)
+					if (fMinY > pProtect3[i].Y)
 					{
-						num3 = pProtect3[i].Y;
+						fMinY = pProtect3[i].Y;
 					}
-					if (num4 < pProtect[i].Y)
+					if (fMaxY < pProtect[i].Y)
 					{
-						num4 = pProtect[i].Y;
+						fMaxY = pProtect[i].Y;
 					}
-					if (num4 < pAlarm[i].Y)
+					if (fMaxY < pAlarm[i].Y)
 					{
-						num4 = pAlarm[i].Y;
+						fMaxY = pAlarm[i].Y;
 					}
-					if (num4 < pProtect3[i].Y)
+					if (fMaxY < pProtect3[i].Y)
 					{
-						num4 = pProtect3[i].Y;
+						fMaxY = pProtect3[i].Y;
 					}
 				}
-				result = new RectangleF(num, num3, num2 - num, num4 - num3);
+				result = new RectangleF(fMinX, fMinY, fMaxX - fMinX, fMaxY - fMinY);
 			}
 			catch (Exception)
 			{
