@@ -20,8 +20,8 @@ namespace PRIVITIA
 			this.iRadiusTmp = (int)Math.Sqrt(Math.Pow((double)((float)e.X - this.iCenterX), 2.0) + Math.Pow((double)((float)e.Y - this.iCenterY), 2.0));
 			// Pixel distance times dScale / 100 gives the physical radius. For example, 200 px
 			// with dScale 50 gives 100 in the current unit.
-			double num = Math.Sqrt(Math.Pow((double)((float)e.X - this.iCenterX), 2.0) + Math.Pow((double)((float)e.Y - this.iCenterY), 2.0)) * this.dScale / 100.0;
-			double num2 = this.getAngel(e.X, e.Y);
+			double dRadius = Math.Sqrt(Math.Pow((double)((float)e.X - this.iCenterX), 2.0) + Math.Pow((double)((float)e.Y - this.iCenterY), 2.0)) * this.dScale / 100.0;
+			double dAngle = this.getAngel(e.X, e.Y);
 			// Only the unit label changes between these two branches. The numbers are formatted
 			// the same way.
 			if (Program.iUnit == 0)
@@ -33,9 +33,9 @@ namespace PRIVITIA
 					"mm,y:",
 					pointF.Y.ToString(),
 					"mm,R:",
-					Math.Round(num, 2).ToString(),
+					Math.Round(dRadius, 2).ToString(),
 					"mm,θ:",
-					Math.Round(num2, 2).ToString("F2")
+					Math.Round(dAngle, 2).ToString("F2")
 				});
 			}
 			else
@@ -47,9 +47,9 @@ namespace PRIVITIA
 					"cm,y:",
 					pointF.Y.ToString(),
 					"cm,R:",
-					Math.Round(num, 2).ToString(),
+					Math.Round(dRadius, 2).ToString(),
 					"cm,θ:",
-					Math.Round(num2, 2).ToString("F2")
+					Math.Round(dAngle, 2).ToString("F2")
 				});
 			}
 			if (e.Button == MouseButtons.Left && this.iToolType == 0)
@@ -65,28 +65,27 @@ namespace PRIVITIA
 					}
 					// Angles strictly between 225 and 315 degrees are ignored, so a drag into that
 					// sector leaves every point where it was.
-					if (num2 > 225.0 && num2 < 315.0)
+					if (dAngle > 225.0 && dAngle < 315.0)
 					{
 						return;
 					}
 					// The grabbed point is snapped to the angle slot under the cursor. The other
 					// selected points are moved by the pixel offset since the last move instead.
-					int angleID = this.getAngleID(num2);
-					double num3 = Math.Sqrt(Math.Pow((double)((float)e.X - this.iCenterX), 2.0) + Math.Pow((double)((float)e.Y - this.iCenterY), 2.0)) * this.dScale / 100.0;
+					int angleID = this.getAngleID(dAngle);
 					// This offset is measured from the previous mouse position, not from where the
 					// drag began. That is why pMoveStart is updated at the end of every move.
-					float num4 = (float)e.X - this.pMoveStart.X;
-					float num5 = (float)e.Y - this.pMoveStart.Y;
-					int num6 = 0;
-					int num7 = 0;
+					float fOffsetX = (float)e.X - this.pMoveStart.X;
+					float fOffsetY = (float)e.Y - this.pMoveStart.Y;
+					int iNewID = 0;
+					int iOldID = 0;
 					if (this.iFieldSelected == 0)
 					{
 						// The grabbed point follows the cursor only inside the zone's maximum
 						// distance and strictly between iRight and iLeft. Otherwise only the other
 						// selected points move.
-						if (num3 <= (double)Program.dLaserZone1Distance && angleID > this.iRight && angleID < this.iLeft)
+						if (dRadius <= (double)Program.dLaserZone1Distance && angleID > this.iRight && angleID < this.iLeft)
 						{
-							this.pCurrentSelectPoint = this.getPoint(num2, (float)e.X, (float)e.Y);
+							this.pCurrentSelectPoint = this.getPoint(dAngle, (float)e.X, (float)e.Y);
 							// Each array index is one angle slot. The old slot is cleared before
 							// the new one is written, so if both are the same slot the point
 							// survives.
@@ -103,21 +102,21 @@ namespace PRIVITIA
 									selectedpoint.id = angleID;
 									this.alSelected[i] = selectedpoint;
 								}
-								else if (Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)num4 - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)num5 - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone1Distance)
+								else if (Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)fOffsetX - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)fOffsetY - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone1Distance)
 								{
 									// A companion point moves only if its shifted position still
 									// falls within range and inside the bounds. Points that would
 									// leave are left in place, which can change the shape of the
 									// selection.
-									num6 = this.getAngleID(this.getAngel(selectedpoint.p.X + num4, selectedpoint.p.Y + num5));
-									if (num6 > this.iRight && num6 < this.iLeft)
+									iNewID = this.getAngleID(this.getAngel(selectedpoint.p.X + fOffsetX, selectedpoint.p.Y + fOffsetY));
+									if (iNewID > this.iRight && iNewID < this.iLeft)
 									{
-										selectedpoint.p.X += num4;
-										selectedpoint.p.Y += num5;
-										num7 = selectedpoint.id;
-										selectedpoint.id = num6;
-										this.pProtectField[num7] = PointF.Empty;
-										this.pProtectField[num6] = selectedpoint.p;
+										selectedpoint.p.X += fOffsetX;
+										selectedpoint.p.Y += fOffsetY;
+										iOldID = selectedpoint.id;
+										selectedpoint.id = iNewID;
+										this.pProtectField[iOldID] = PointF.Empty;
+										this.pProtectField[iNewID] = selectedpoint.p;
 										this.alSelected[i] = selectedpoint;
 									}
 								}
@@ -129,17 +128,17 @@ namespace PRIVITIA
 							for (int j = 0; j < this.alSelected.Count; j++)
 							{
 								Selectedpoint selectedpoint = (Selectedpoint)this.alSelected[j];
-								if (selectedpoint.id != this.iCurrentSelectPointId && Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)num4 - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)num5 - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone1Distance)
+								if (selectedpoint.id != this.iCurrentSelectPointId && Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)fOffsetX - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)fOffsetY - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone1Distance)
 								{
-									num6 = this.getAngleID(this.getAngel(selectedpoint.p.X + num4, selectedpoint.p.Y + num5));
-									if (num6 > this.iRight && num6 < this.iLeft)
+									iNewID = this.getAngleID(this.getAngel(selectedpoint.p.X + fOffsetX, selectedpoint.p.Y + fOffsetY));
+									if (iNewID > this.iRight && iNewID < this.iLeft)
 									{
-										num7 = selectedpoint.id;
-										selectedpoint.p.X += num4;
-										selectedpoint.p.Y += num5;
-										selectedpoint.id = num6;
-										this.pProtectField[num7] = PointF.Empty;
-										this.pProtectField[num6] = selectedpoint.p;
+										iOldID = selectedpoint.id;
+										selectedpoint.p.X += fOffsetX;
+										selectedpoint.p.Y += fOffsetY;
+										selectedpoint.id = iNewID;
+										this.pProtectField[iOldID] = PointF.Empty;
+										this.pProtectField[iNewID] = selectedpoint.p;
 										this.alSelected[j] = selectedpoint;
 									}
 								}
@@ -150,9 +149,9 @@ namespace PRIVITIA
 					{
 						// This branch is the same as zone 0, but it works on pAlarmField and
 						// checks against the zone 2 distance.
-						if (num3 <= (double)Program.dLaserZone2Distance && angleID > this.iRight && angleID < this.iLeft)
+						if (dRadius <= (double)Program.dLaserZone2Distance && angleID > this.iRight && angleID < this.iLeft)
 						{
-							this.pCurrentSelectPoint = this.getPoint(num2, (float)e.X, (float)e.Y);
+							this.pCurrentSelectPoint = this.getPoint(dAngle, (float)e.X, (float)e.Y);
 							this.pAlarmField[this.iCurrentSelectPointId] = PointF.Empty;
 							this.pAlarmField[angleID] = this.pCurrentSelectPoint;
 							for (int k = 0; k < this.alSelected.Count; k++)
@@ -164,17 +163,17 @@ namespace PRIVITIA
 									selectedpoint.id = angleID;
 									this.alSelected[k] = selectedpoint;
 								}
-								else if (Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)num4 - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)num5 - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone2Distance)
+								else if (Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)fOffsetX - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)fOffsetY - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone2Distance)
 								{
-									num6 = this.getAngleID(this.getAngel(selectedpoint.p.X + num4, selectedpoint.p.Y + num5));
-									if (num6 > this.iRight && num6 < this.iLeft)
+									iNewID = this.getAngleID(this.getAngel(selectedpoint.p.X + fOffsetX, selectedpoint.p.Y + fOffsetY));
+									if (iNewID > this.iRight && iNewID < this.iLeft)
 									{
-										num7 = selectedpoint.id;
-										selectedpoint.p.X += num4;
-										selectedpoint.p.Y += num5;
-										selectedpoint.id = num6;
-										this.pAlarmField[num7] = PointF.Empty;
-										this.pAlarmField[num6] = selectedpoint.p;
+										iOldID = selectedpoint.id;
+										selectedpoint.p.X += fOffsetX;
+										selectedpoint.p.Y += fOffsetY;
+										selectedpoint.id = iNewID;
+										this.pAlarmField[iOldID] = PointF.Empty;
+										this.pAlarmField[iNewID] = selectedpoint.p;
 										this.alSelected[k] = selectedpoint;
 									}
 								}
@@ -186,17 +185,17 @@ namespace PRIVITIA
 							for (int l = 0; l < this.alSelected.Count; l++)
 							{
 								Selectedpoint selectedpoint = (Selectedpoint)this.alSelected[l];
-								if (selectedpoint.id != this.iCurrentSelectPointId && Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)num4 - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)num5 - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone2Distance)
+								if (selectedpoint.id != this.iCurrentSelectPointId && Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)fOffsetX - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)fOffsetY - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone2Distance)
 								{
-									num6 = this.getAngleID(this.getAngel(selectedpoint.p.X + num4, selectedpoint.p.Y + num5));
-									if (num6 > this.iRight && num6 < this.iLeft)
+									iNewID = this.getAngleID(this.getAngel(selectedpoint.p.X + fOffsetX, selectedpoint.p.Y + fOffsetY));
+									if (iNewID > this.iRight && iNewID < this.iLeft)
 									{
-										num7 = selectedpoint.id;
-										selectedpoint.p.X += num4;
-										selectedpoint.p.Y += num5;
-										selectedpoint.id = num6;
-										this.pAlarmField[num7] = PointF.Empty;
-										this.pAlarmField[num6] = selectedpoint.p;
+										iOldID = selectedpoint.id;
+										selectedpoint.p.X += fOffsetX;
+										selectedpoint.p.Y += fOffsetY;
+										selectedpoint.id = iNewID;
+										this.pAlarmField[iOldID] = PointF.Empty;
+										this.pAlarmField[iNewID] = selectedpoint.p;
 										this.alSelected[l] = selectedpoint;
 									}
 								}
@@ -207,9 +206,9 @@ namespace PRIVITIA
 					{
 						// This branch is the same as zone 0, but it works on pProtectZone3 and
 						// checks against the zone 3 distance.
-						if (num3 <= (double)Program.dLaserZone3Distance && angleID > this.iRight && angleID < this.iLeft)
+						if (dRadius <= (double)Program.dLaserZone3Distance && angleID > this.iRight && angleID < this.iLeft)
 						{
-							this.pCurrentSelectPoint = this.getPoint(num2, (float)e.X, (float)e.Y);
+							this.pCurrentSelectPoint = this.getPoint(dAngle, (float)e.X, (float)e.Y);
 							this.pProtectZone3[this.iCurrentSelectPointId] = PointF.Empty;
 							this.pProtectZone3[angleID] = this.pCurrentSelectPoint;
 							for (int m = 0; m < this.alSelected.Count; m++)
@@ -221,17 +220,17 @@ namespace PRIVITIA
 									selectedpoint.id = angleID;
 									this.alSelected[m] = selectedpoint;
 								}
-								else if (Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)num4 - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)num5 - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone3Distance)
+								else if (Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)fOffsetX - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)fOffsetY - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone3Distance)
 								{
-									num6 = this.getAngleID(this.getAngel(selectedpoint.p.X + num4, selectedpoint.p.Y + num5));
-									if (num6 > this.iRight && num6 < this.iLeft)
+									iNewID = this.getAngleID(this.getAngel(selectedpoint.p.X + fOffsetX, selectedpoint.p.Y + fOffsetY));
+									if (iNewID > this.iRight && iNewID < this.iLeft)
 									{
-										num7 = selectedpoint.id;
-										selectedpoint.p.X += num4;
-										selectedpoint.p.Y += num5;
-										selectedpoint.id = num6;
-										this.pProtectZone3[num7] = PointF.Empty;
-										this.pProtectZone3[num6] = selectedpoint.p;
+										iOldID = selectedpoint.id;
+										selectedpoint.p.X += fOffsetX;
+										selectedpoint.p.Y += fOffsetY;
+										selectedpoint.id = iNewID;
+										this.pProtectZone3[iOldID] = PointF.Empty;
+										this.pProtectZone3[iNewID] = selectedpoint.p;
 										this.alSelected[m] = selectedpoint;
 									}
 								}
@@ -243,17 +242,17 @@ namespace PRIVITIA
 							for (int n = 0; n < this.alSelected.Count; n++)
 							{
 								Selectedpoint selectedpoint = (Selectedpoint)this.alSelected[n];
-								if (selectedpoint.id != this.iCurrentSelectPointId && Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)num4 - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)num5 - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone3Distance)
+								if (selectedpoint.id != this.iCurrentSelectPointId && Math.Sqrt(Math.Pow((double)selectedpoint.p.X + (double)fOffsetX - (double)this.iCenterX, 2.0) + Math.Pow((double)selectedpoint.p.Y + (double)fOffsetY - (double)this.iCenterY, 2.0)) * this.dScale / 100.0 <= (double)Program.dLaserZone3Distance)
 								{
-									num7 = selectedpoint.id;
-									num6 = this.getAngleID(this.getAngel(selectedpoint.p.X + num4, selectedpoint.p.Y + num5));
-									if (num6 > this.iRight && num6 < this.iLeft)
+									iOldID = selectedpoint.id;
+									iNewID = this.getAngleID(this.getAngel(selectedpoint.p.X + fOffsetX, selectedpoint.p.Y + fOffsetY));
+									if (iNewID > this.iRight && iNewID < this.iLeft)
 									{
-										selectedpoint.p.X += num4;
-										selectedpoint.p.Y += num5;
-										selectedpoint.id = num6;
-										this.pProtectZone3[num7] = PointF.Empty;
-										this.pProtectZone3[num6] = selectedpoint.p;
+										selectedpoint.p.X += fOffsetX;
+										selectedpoint.p.Y += fOffsetY;
+										selectedpoint.id = iNewID;
+										this.pProtectZone3[iOldID] = PointF.Empty;
+										this.pProtectZone3[iNewID] = selectedpoint.p;
 										this.alSelected[n] = selectedpoint;
 									}
 								}
@@ -295,25 +294,25 @@ namespace PRIVITIA
 			if (this.iToolType == 2 && e.Button == MouseButtons.None && this.pStart != PointF.Empty)
 			{
 				this.dAngel = this.getAngel(e.X, e.Y);
-				int num8 = this.getAngleID(this.dAngel);
+				int iCursorID = this.getAngleID(this.dAngel);
 				// Slots past the last point, up to 315 degrees, are clamped to the last slot.
 				// Anything beyond that wraps to slot 0.
-				if ((double)num8 >= Program.iPointCount && (double)num8 <= 315.0 / Program.dAngleResolution)
+				if ((double)iCursorID >= Program.iPointCount && (double)iCursorID <= 315.0 / Program.dAngleResolution)
 				{
-					num8 = Program.iPointCount - 1;
+					iCursorID = Program.iPointCount - 1;
 				}
-				if ((double)num8 > 315.0 / Program.dAngleResolution)
+				if ((double)iCursorID > 315.0 / Program.dAngleResolution)
 				{
-					num8 = 0;
+					iCursorID = 0;
 				}
 				// If the cursor is past the start slot, the search looks upward for the next
 				// stored point. Otherwise it looks downward.
-				if (num8 > this.iNoStart)
+				if (iCursorID > this.iNoStart)
 				{
 					int i;
 					if (this.iFieldSelected == 0)
 					{
-						for (i = num8 + 1; i < Program.iPointCount; i++)
+						for (i = iCursorID + 1; i < Program.iPointCount; i++)
 						{
 							if (this.pProtectField[i] != PointF.Empty)
 							{
@@ -325,7 +324,7 @@ namespace PRIVITIA
 					}
 					else if (this.iFieldSelected == 1)
 					{
-						for (i = num8 + 1; i < Program.iPointCount; i++)
+						for (i = iCursorID + 1; i < Program.iPointCount; i++)
 						{
 							if (this.pAlarmField[i] != PointF.Empty)
 							{
@@ -337,7 +336,7 @@ namespace PRIVITIA
 					}
 					else
 					{
-						for (i = num8 + 1; i < Program.iPointCount; i++)
+						for (i = iCursorID + 1; i < Program.iPointCount; i++)
 						{
 							if (this.pProtectZone3[i] != PointF.Empty)
 							{
@@ -361,7 +360,7 @@ namespace PRIVITIA
 					int i;
 					if (this.iFieldSelected == 0)
 					{
-						for (i = num8 - 1; i >= 0; i--)
+						for (i = iCursorID - 1; i >= 0; i--)
 						{
 							if (this.pProtectField[i] != PointF.Empty)
 							{
@@ -373,7 +372,7 @@ namespace PRIVITIA
 					}
 					else if (this.iFieldSelected == 1)
 					{
-						for (i = num8 - 1; i >= 0; i--)
+						for (i = iCursorID - 1; i >= 0; i--)
 						{
 							if (this.pAlarmField[i] != PointF.Empty)
 							{
@@ -385,7 +384,7 @@ namespace PRIVITIA
 					}
 					else
 					{
-						for (i = num8 - 1; i >= 0; i--)
+						for (i = iCursorID - 1; i >= 0; i--)
 						{
 							if (this.pProtectZone3[i] != PointF.Empty)
 							{
@@ -488,51 +487,51 @@ namespace PRIVITIA
 				// does not shift anything.
 				if (this.pMoveStart != PointF.Empty)
 				{
-					float num9 = (float)e.X - this.pMoveStart.X;
-					float num10 = (float)e.Y - this.pMoveStart.Y;
+					float fOffsetX = (float)e.X - this.pMoveStart.X;
+					float fOffsetY = (float)e.Y - this.pMoveStart.Y;
 					// These four checks convert each distance from the centre to a picture edge
 					// into physical units. A pan that would put any edge beyond iMaxDistDistance
 					// is rejected whole.
-					if ((this.iCenterX + num9) * (float)this.ps.iGridWidthReal / (float)this.ps.iGridWidth > (float)Program.iMaxDistDistance)
+					if ((this.iCenterX + fOffsetX) * (float)this.ps.iGridWidthReal / (float)this.ps.iGridWidth > (float)Program.iMaxDistDistance)
 					{
 						return;
 					}
-					if ((-this.iCenterX - num9 + (float)this.picMain.Width) * (float)this.ps.iGridWidthReal / (float)this.ps.iGridWidth > (float)Program.iMaxDistDistance)
+					if ((-this.iCenterX - fOffsetX + (float)this.picMain.Width) * (float)this.ps.iGridWidthReal / (float)this.ps.iGridWidth > (float)Program.iMaxDistDistance)
 					{
 						return;
 					}
-					if ((-this.iCenterY - num10 + (float)this.picMain.Height) * (float)this.ps.iGridWidthReal / (float)this.ps.iGridWidth > (float)Program.iMaxDistDistance)
+					if ((-this.iCenterY - fOffsetY + (float)this.picMain.Height) * (float)this.ps.iGridWidthReal / (float)this.ps.iGridWidth > (float)Program.iMaxDistDistance)
 					{
 						return;
 					}
-					if ((this.iCenterY + num10) * (float)this.ps.iGridWidthReal / (float)this.ps.iGridWidth > (float)Program.iMaxDistDistance)
+					if ((this.iCenterY + fOffsetY) * (float)this.ps.iGridWidthReal / (float)this.ps.iGridWidth > (float)Program.iMaxDistDistance)
 					{
 						return;
 					}
 					// Points are stored in screen pixels, so panning has to shift every stored point
 					// by the same offset as the centre. Copied points are physical and stay.
-					this.iCenterX += num9;
-					this.iCenterY += num10;
+					this.iCenterX += fOffsetX;
+					this.iCenterY += fOffsetY;
 					this.pMoveStart.X = (float)e.X;
 					this.pMoveStart.Y = (float)e.Y;
-					for (int num11 = 0; num11 < Program.iPointCount; num11++)
+					for (int i = 0; i < Program.iPointCount; i++)
 					{
 						// Empty slots are skipped when shifting, so they stay empty and are never
 						// mistaken for real points.
-						if (this.pProtectField[num11] != PointF.Empty)
+						if (this.pProtectField[i] != PointF.Empty)
 						{
-							this.pProtectField[num11].X += num9;
-							this.pProtectField[num11].Y += num10;
+							this.pProtectField[i].X += fOffsetX;
+							this.pProtectField[i].Y += fOffsetY;
 						}
-						if (this.pAlarmField[num11] != PointF.Empty)
+						if (this.pAlarmField[i] != PointF.Empty)
 						{
-							this.pAlarmField[num11].X += num9;
-							this.pAlarmField[num11].Y += num10;
+							this.pAlarmField[i].X += fOffsetX;
+							this.pAlarmField[i].Y += fOffsetY;
 						}
-						if (this.pProtectZone3[num11] != PointF.Empty)
+						if (this.pProtectZone3[i] != PointF.Empty)
 						{
-							this.pProtectZone3[num11].X += num9;
-							this.pProtectZone3[num11].Y += num10;
+							this.pProtectZone3[i].X += fOffsetX;
+							this.pProtectZone3[i].Y += fOffsetY;
 						}
 					}
 					this.picMain.Invalidate();
