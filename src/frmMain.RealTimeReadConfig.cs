@@ -11,7 +11,7 @@ namespace PRIVITIA {
         /// </summary>
         private void serialPortRealTimeDetectReadConfig(byte[] bDatasHaveRead) {
             try {
-                byte[] e = new byte[iReceiveBytesCount];
+                byte[] bReply = new byte[iReceiveBytesCount];
                 // The frame starts at the first byte equal to 170 that still has a full
                 // iReceiveBytesCount bytes behind it. The bound Length - iReceiveBytesCount + 1
                 // keeps g + i inside the buffer. With a 20-byte buffer and 8-byte frames, g runs
@@ -20,7 +20,7 @@ namespace PRIVITIA {
                 for (int g = 0; g < bDatasHaveRead.Length - iReceiveBytesCount + 1; g++) {
                     if (bDatasHaveRead[g] == 170) {
                         for (int i = 0; i < iReceiveBytesCount; i++) {
-                            e[i] = bDatasHaveRead[g + i];
+                            bReply[i] = bDatasHaveRead[g + i];
                         }
                         // Only the first match is used; any later frame in the same buffer is
                         // ignored.
@@ -35,16 +35,16 @@ namespace PRIVITIA {
                     // A setting reply must pass CheckData and carry 165 in e[1]. A reply that
                     // fails either test goes to the raw resend below, not to the per-address retry
                     // in the cases.
-                    if (CheckData(e) && e[1] == 165) {
+                    if (CheckData(bReply) && bReply[1] == 165) {
                         // This is the register address, high byte first. For example, e[2] = 0 and
                         // e[3] = 19 give 19, and e[2] = 1 and e[3] = 2 give 256 + 2 = 258.
-                        int num = (int)e[2] * 256 + (int)e[3];
+                        int iAddress = bReply[2] * 256 + bReply[3];
                         switch (iProgressValue) {
                         case 0:
                             // The first reply is not checked against an address. If e[5] equals 1
                             // the sequence starts; any other value, including 0, ends the read at
                             // once.
-                            if (e[5] == 1) {
+                            if (bReply[5] == 1) {
                                 strContent = "读取采用次数配置";
                                 iProgressValue = 1;
                                 // The reply to this request is expected from address 16 and is
@@ -77,10 +77,10 @@ namespace PRIVITIA {
                             // A valid reply from any address other than the one asked for repeats
                             // the same request and leaves the counter unchanged. The same rule
                             // holds in every setting case below.
-                            if (num == 16) {
+                            if (iAddress == 16) {
                                 // The scan count is stored as the raw byte from e[5], so its range
                                 // is 0 to 255.
-                                psScan.resolution.iScanTtimes = e[5];
+                                psScan.resolution.iScanTtimes = bReply[5];
                                 iProgressValue = 2;
                                 strContent = "读取复位配置";
                                 // The reply to this request is expected from address 17 and is
@@ -92,8 +92,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 2:
-                            if (num == 17) {
-                                psScan.restart.RestartLocal = e[5];
+                            if (iAddress == 17) {
+                                psScan.restart.RestartLocal = bReply[5];
                                 iProgressValue = 3;
                                 strContent = "读取EDM";
                                 // The reply to this request is expected from address 18 and is
@@ -105,9 +105,9 @@ namespace PRIVITIA {
                             }
                             break;
                         case 3:
-                            if (num == 18) {
+                            if (iAddress == 18) {
                                 // Only 1 counts as active; 0, 2 and any other value store false.
-                                psScan.restart.bExternalMonitorActive = ((e[5] == 1) ? true : false);
+                                psScan.restart.bExternalMonitorActive = ((bReply[5] == 1) ? true : false);
                                 iProgressValue = 4;
                                 strContent = "读取区域组一Z1配置";
                                 // Group selections are read one byte per address, four addresses
@@ -121,8 +121,8 @@ namespace PRIVITIA {
                         // Group one, Z1: address 0 goes to caseset[0]. Steps 4 to 19 read
                         // addresses 0 to 15, so the address is the step minus four.
                         case 4:
-                            if (num == 0) {
-                                psScan.caseset[0].bZ1 = e[5];
+                            if (iAddress == 0) {
+                                psScan.caseset[0].bZ1 = bReply[5];
                                 iProgressValue = 5;
                                 strContent = "读取区域组一Z2配置";
                                 ReadCaseSet(1);
@@ -132,8 +132,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 5:
-                            if (num == 1) {
-                                psScan.caseset[0].bZ2 = e[5];
+                            if (iAddress == 1) {
+                                psScan.caseset[0].bZ2 = bReply[5];
                                 iProgressValue = 6;
                                 strContent = "读取区域组一Z3配置";
                                 ReadCaseSet(2);
@@ -143,8 +143,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 6:
-                            if (num == 2) {
-                                psScan.caseset[0].bZ3 = e[5];
+                            if (iAddress == 2) {
+                                psScan.caseset[0].bZ3 = bReply[5];
                                 iProgressValue = 7;
                                 strContent = "读取区域组一Z4配置";
                                 ReadCaseSet(3);
@@ -156,8 +156,8 @@ namespace PRIVITIA {
                         // Group one, Z4 at address 3, completes caseset[0] so its enabled flag can
                         // be set.
                         case 7:
-                            if (num == 3) {
-                                psScan.caseset[0].bZ4 = e[5];
+                            if (iAddress == 3) {
+                                psScan.caseset[0].bZ4 = bReply[5];
                                 // A group counts as enabled when any of its four selections is
                                 // non-zero. The sum is taken in int, so four values of 255 give
                                 // 1020 and cannot wrap to zero. bEnabled later decides which
@@ -175,8 +175,8 @@ namespace PRIVITIA {
                         // Group two, Z1: address 4 goes to caseset[1]; the group covers steps 8 to
                         // 11 and addresses 4 to 7.
                         case 8:
-                            if (num == 4) {
-                                psScan.caseset[1].bZ1 = e[5];
+                            if (iAddress == 4) {
+                                psScan.caseset[1].bZ1 = bReply[5];
                                 iProgressValue = 9;
                                 strContent = "读取区域组二Z2配置";
                                 ReadCaseSet(5);
@@ -186,8 +186,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 9:
-                            if (num == 5) {
-                                psScan.caseset[1].bZ2 = e[5];
+                            if (iAddress == 5) {
+                                psScan.caseset[1].bZ2 = bReply[5];
                                 iProgressValue = 10;
                                 strContent = "读取区域组二Z3配置";
                                 ReadCaseSet(6);
@@ -197,8 +197,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 10:
-                            if (num == 6) {
-                                psScan.caseset[1].bZ3 = e[5];
+                            if (iAddress == 6) {
+                                psScan.caseset[1].bZ3 = bReply[5];
                                 iProgressValue = 11;
                                 strContent = "读取区域组二Z4配置";
                                 ReadCaseSet(7);
@@ -209,8 +209,8 @@ namespace PRIVITIA {
                             break;
                         // Group two, Z4 at address 7, completes caseset[1].
                         case 11:
-                            if (num == 7) {
-                                psScan.caseset[1].bZ4 = e[5];
+                            if (iAddress == 7) {
+                                psScan.caseset[1].bZ4 = bReply[5];
                                 psScan.caseset[1].bEnabled = ((psScan.caseset[1].bZ1 + psScan.caseset[1].bZ2 + psScan.caseset[1].bZ3 + psScan.caseset[1].bZ4 > 0) ? true : false);
                                 iProgressValue = 12;
                                 strContent = "读取区域组三Z1配置";
@@ -223,8 +223,8 @@ namespace PRIVITIA {
                         // Group three, Z1: address 8 goes to caseset[2]; the group covers steps 12
                         // to 15 and addresses 8 to 11.
                         case 12:
-                            if (num == 8) {
-                                psScan.caseset[2].bZ1 = e[5];
+                            if (iAddress == 8) {
+                                psScan.caseset[2].bZ1 = bReply[5];
                                 iProgressValue = 13;
                                 strContent = "读取区域组三Z2配置";
                                 ReadCaseSet(9);
@@ -234,8 +234,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 13:
-                            if (num == 9) {
-                                psScan.caseset[2].bZ2 = e[5];
+                            if (iAddress == 9) {
+                                psScan.caseset[2].bZ2 = bReply[5];
                                 iProgressValue = 14;
                                 strContent = "读取区域组三Z3配置";
                                 ReadCaseSet(10);
@@ -245,8 +245,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 14:
-                            if (num == 10) {
-                                psScan.caseset[2].bZ3 = e[5];
+                            if (iAddress == 10) {
+                                psScan.caseset[2].bZ3 = bReply[5];
                                 iProgressValue = 15;
                                 strContent = "读取区域组三Z4配置";
                                 ReadCaseSet(11);
@@ -257,8 +257,8 @@ namespace PRIVITIA {
                             break;
                         // Group three, Z4 at address 11, completes caseset[2].
                         case 15:
-                            if (num == 11) {
-                                psScan.caseset[2].bZ4 = e[5];
+                            if (iAddress == 11) {
+                                psScan.caseset[2].bZ4 = bReply[5];
                                 psScan.caseset[2].bEnabled = ((psScan.caseset[2].bZ1 + psScan.caseset[2].bZ2 + psScan.caseset[2].bZ3 + psScan.caseset[2].bZ4 > 0) ? true : false);
                                 iProgressValue = 16;
                                 strContent = "读取区域组四Z1配置";
@@ -271,8 +271,8 @@ namespace PRIVITIA {
                         // Group four, Z1: address 12 goes to caseset[3]; the group covers steps 16
                         // to 19 and addresses 12 to 15.
                         case 16:
-                            if (num == 12) {
-                                psScan.caseset[3].bZ1 = e[5];
+                            if (iAddress == 12) {
+                                psScan.caseset[3].bZ1 = bReply[5];
                                 iProgressValue = 17;
                                 strContent = "读取区域组四Z2配置";
                                 ReadCaseSet(13);
@@ -282,8 +282,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 17:
-                            if (num == 13) {
-                                psScan.caseset[3].bZ2 = e[5];
+                            if (iAddress == 13) {
+                                psScan.caseset[3].bZ2 = bReply[5];
                                 iProgressValue = 18;
                                 strContent = "读取区域组四Z3配置";
                                 ReadCaseSet(14);
@@ -293,8 +293,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 18:
-                            if (num == 14) {
-                                psScan.caseset[3].bZ3 = e[5];
+                            if (iAddress == 14) {
+                                psScan.caseset[3].bZ3 = bReply[5];
                                 iProgressValue = 19;
                                 strContent = "读取区域组四Z4配置";
                                 ReadCaseSet(15);
@@ -306,8 +306,8 @@ namespace PRIVITIA {
                         // Group four, Z4 at address 15, completes caseset[3]. The next group does
                         // not continue at address 16.
                         case 19:
-                            if (num == 15) {
-                                psScan.caseset[3].bZ4 = e[5];
+                            if (iAddress == 15) {
+                                psScan.caseset[3].bZ4 = bReply[5];
                                 psScan.caseset[3].bEnabled = ((psScan.caseset[3].bZ1 + psScan.caseset[3].bZ2 + psScan.caseset[3].bZ3 + psScan.caseset[3].bZ4 > 0) ? true : false);
                                 iProgressValue = 20;
                                 strContent = "读取区域组五Z1配置";
@@ -324,8 +324,8 @@ namespace PRIVITIA {
                         // Group five, Z1: address 19 goes to caseset[4]; the group covers steps 20
                         // to 23 and addresses 19 to 22.
                         case 20:
-                            if (num == 19) {
-                                psScan.caseset[4].bZ1 = e[5];
+                            if (iAddress == 19) {
+                                psScan.caseset[4].bZ1 = bReply[5];
                                 iProgressValue = 21;
                                 strContent = "读取区域组五Z2配置";
                                 ReadCaseSet(20);
@@ -335,8 +335,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 21:
-                            if (num == 20) {
-                                psScan.caseset[4].bZ2 = e[5];
+                            if (iAddress == 20) {
+                                psScan.caseset[4].bZ2 = bReply[5];
                                 iProgressValue = 22;
                                 strContent = "读取区域组五Z3配置";
                                 ReadCaseSet(21);
@@ -346,8 +346,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 22:
-                            if (num == 21) {
-                                psScan.caseset[4].bZ3 = e[5];
+                            if (iAddress == 21) {
+                                psScan.caseset[4].bZ3 = bReply[5];
                                 iProgressValue = 23;
                                 strContent = "读取区域组五Z4配置";
                                 ReadCaseSet(22);
@@ -358,8 +358,8 @@ namespace PRIVITIA {
                             break;
                         // Group five, Z4 at address 22, completes caseset[4].
                         case 23:
-                            if (num == 22) {
-                                psScan.caseset[4].bZ4 = e[5];
+                            if (iAddress == 22) {
+                                psScan.caseset[4].bZ4 = bReply[5];
                                 psScan.caseset[4].bEnabled = ((psScan.caseset[4].bZ1 + psScan.caseset[4].bZ2 + psScan.caseset[4].bZ3 + psScan.caseset[4].bZ4 > 0) ? true : false);
                                 iProgressValue = 24;
                                 strContent = "读取区域组六Z1配置";
@@ -372,8 +372,8 @@ namespace PRIVITIA {
                         // Group six, Z1: address 23 goes to caseset[5]; the group covers steps 24
                         // to 27 and addresses 23 to 26.
                         case 24:
-                            if (num == 23) {
-                                psScan.caseset[5].bZ1 = e[5];
+                            if (iAddress == 23) {
+                                psScan.caseset[5].bZ1 = bReply[5];
                                 iProgressValue = 25;
                                 strContent = "读取区域组六Z2配置";
                                 ReadCaseSet(24);
@@ -383,8 +383,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 25:
-                            if (num == 24) {
-                                psScan.caseset[5].bZ2 = e[5];
+                            if (iAddress == 24) {
+                                psScan.caseset[5].bZ2 = bReply[5];
                                 iProgressValue = 26;
                                 strContent = "读取区域组六Z3配置";
                                 ReadCaseSet(25);
@@ -394,8 +394,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 26:
-                            if (num == 25) {
-                                psScan.caseset[5].bZ3 = e[5];
+                            if (iAddress == 25) {
+                                psScan.caseset[5].bZ3 = bReply[5];
                                 iProgressValue = 27;
                                 strContent = "读取区域组六Z4配置";
                                 ReadCaseSet(26);
@@ -406,8 +406,8 @@ namespace PRIVITIA {
                             break;
                         // Group six, Z4 at address 26, completes caseset[5].
                         case 27:
-                            if (num == 26) {
-                                psScan.caseset[5].bZ4 = e[5];
+                            if (iAddress == 26) {
+                                psScan.caseset[5].bZ4 = bReply[5];
                                 psScan.caseset[5].bEnabled = ((psScan.caseset[5].bZ1 + psScan.caseset[5].bZ2 + psScan.caseset[5].bZ3 + psScan.caseset[5].bZ4 > 0) ? true : false);
                                 iProgressValue = 28;
                                 strContent = "读取区域组七Z1配置";
@@ -420,8 +420,8 @@ namespace PRIVITIA {
                         // Group seven, Z1: address 27 goes to caseset[6]; the group covers steps
                         // 28 to 31 and addresses 27 to 30.
                         case 28:
-                            if (num == 27) {
-                                psScan.caseset[6].bZ1 = e[5];
+                            if (iAddress == 27) {
+                                psScan.caseset[6].bZ1 = bReply[5];
                                 iProgressValue = 29;
                                 strContent = "读取区域组七Z2配置";
                                 ReadCaseSet(28);
@@ -431,8 +431,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 29:
-                            if (num == 28) {
-                                psScan.caseset[6].bZ2 = e[5];
+                            if (iAddress == 28) {
+                                psScan.caseset[6].bZ2 = bReply[5];
                                 iProgressValue = 30;
                                 strContent = "读取区域组七Z3配置";
                                 ReadCaseSet(29);
@@ -442,8 +442,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 30:
-                            if (num == 29) {
-                                psScan.caseset[6].bZ3 = e[5];
+                            if (iAddress == 29) {
+                                psScan.caseset[6].bZ3 = bReply[5];
                                 iProgressValue = 31;
                                 strContent = "读取区域组七Z4配置";
                                 ReadCaseSet(30);
@@ -454,8 +454,8 @@ namespace PRIVITIA {
                             break;
                         // Group seven, Z4 at address 30, completes caseset[6].
                         case 31:
-                            if (num == 30) {
-                                psScan.caseset[6].bZ4 = e[5];
+                            if (iAddress == 30) {
+                                psScan.caseset[6].bZ4 = bReply[5];
                                 psScan.caseset[6].bEnabled = ((psScan.caseset[6].bZ1 + psScan.caseset[6].bZ2 + psScan.caseset[6].bZ3 + psScan.caseset[6].bZ4 > 0) ? true : false);
                                 iProgressValue = 32;
                                 strContent = "读取区域组八Z1配置";
@@ -468,8 +468,8 @@ namespace PRIVITIA {
                         // Group eight, Z1: address 31 goes to caseset[7]; the group covers steps
                         // 32 to 35 and addresses 31 to 34.
                         case 32:
-                            if (num == 31) {
-                                psScan.caseset[7].bZ1 = e[5];
+                            if (iAddress == 31) {
+                                psScan.caseset[7].bZ1 = bReply[5];
                                 iProgressValue = 33;
                                 strContent = "读取区域组八Z2配置";
                                 ReadCaseSet(32);
@@ -479,8 +479,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 33:
-                            if (num == 32) {
-                                psScan.caseset[7].bZ2 = e[5];
+                            if (iAddress == 32) {
+                                psScan.caseset[7].bZ2 = bReply[5];
                                 iProgressValue = 34;
                                 strContent = "读取区域组八Z3配置";
                                 ReadCaseSet(33);
@@ -490,8 +490,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 34:
-                            if (num == 33) {
-                                psScan.caseset[7].bZ3 = e[5];
+                            if (iAddress == 33) {
+                                psScan.caseset[7].bZ3 = bReply[5];
                                 iProgressValue = 35;
                                 strContent = "读取区域组八Z4配置";
                                 ReadCaseSet(34);
@@ -502,8 +502,8 @@ namespace PRIVITIA {
                             break;
                         // Group eight, Z4 at address 34, completes caseset[7].
                         case 35:
-                            if (num == 34) {
-                                psScan.caseset[7].bZ4 = e[5];
+                            if (iAddress == 34) {
+                                psScan.caseset[7].bZ4 = bReply[5];
                                 psScan.caseset[7].bEnabled = ((psScan.caseset[7].bZ1 + psScan.caseset[7].bZ2 + psScan.caseset[7].bZ3 + psScan.caseset[7].bZ4 > 0) ? true : false);
                                 iProgressValue = 36;
                                 strContent = "读取区域组九Z1配置";
@@ -516,8 +516,8 @@ namespace PRIVITIA {
                         // Group nine, Z1: address 35 goes to caseset[8]; the group covers steps 36
                         // to 39 and addresses 35 to 38.
                         case 36:
-                            if (num == 35) {
-                                psScan.caseset[8].bZ1 = e[5];
+                            if (iAddress == 35) {
+                                psScan.caseset[8].bZ1 = bReply[5];
                                 iProgressValue = 37;
                                 strContent = "读取区域组九Z2配置";
                                 ReadCaseSet(36);
@@ -527,8 +527,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 37:
-                            if (num == 36) {
-                                psScan.caseset[8].bZ2 = e[5];
+                            if (iAddress == 36) {
+                                psScan.caseset[8].bZ2 = bReply[5];
                                 iProgressValue = 38;
                                 strContent = "读取区域组九Z3配置";
                                 ReadCaseSet(37);
@@ -538,8 +538,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 38:
-                            if (num == 37) {
-                                psScan.caseset[8].bZ3 = e[5];
+                            if (iAddress == 37) {
+                                psScan.caseset[8].bZ3 = bReply[5];
                                 iProgressValue = 39;
                                 strContent = "读取区域组九Z4配置";
                                 ReadCaseSet(38);
@@ -550,8 +550,8 @@ namespace PRIVITIA {
                             break;
                         // Group nine, Z4 at address 38, completes caseset[8].
                         case 39:
-                            if (num == 38) {
-                                psScan.caseset[8].bZ4 = e[5];
+                            if (iAddress == 38) {
+                                psScan.caseset[8].bZ4 = bReply[5];
                                 psScan.caseset[8].bEnabled = ((psScan.caseset[8].bZ1 + psScan.caseset[8].bZ2 + psScan.caseset[8].bZ3 + psScan.caseset[8].bZ4 > 0) ? true : false);
                                 iProgressValue = 40;
                                 strContent = "读取区域组十Z1配置";
@@ -564,8 +564,8 @@ namespace PRIVITIA {
                         // Group ten, Z1: address 39 goes to caseset[9]; the group covers steps 40
                         // to 43 and addresses 39 to 42.
                         case 40:
-                            if (num == 39) {
-                                psScan.caseset[9].bZ1 = e[5];
+                            if (iAddress == 39) {
+                                psScan.caseset[9].bZ1 = bReply[5];
                                 iProgressValue = 41;
                                 strContent = "读取区域组十Z2配置";
                                 ReadCaseSet(40);
@@ -575,8 +575,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 41:
-                            if (num == 40) {
-                                psScan.caseset[9].bZ2 = e[5];
+                            if (iAddress == 40) {
+                                psScan.caseset[9].bZ2 = bReply[5];
                                 iProgressValue = 42;
                                 strContent = "读取区域组十Z3配置";
                                 ReadCaseSet(41);
@@ -586,8 +586,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 42:
-                            if (num == 41) {
-                                psScan.caseset[9].bZ3 = e[5];
+                            if (iAddress == 41) {
+                                psScan.caseset[9].bZ3 = bReply[5];
                                 iProgressValue = 43;
                                 strContent = "读取区域组十Z4配置";
                                 ReadCaseSet(42);
@@ -598,8 +598,8 @@ namespace PRIVITIA {
                             break;
                         // Group ten, Z4 at address 42, completes caseset[9].
                         case 43:
-                            if (num == 42) {
-                                psScan.caseset[9].bZ4 = e[5];
+                            if (iAddress == 42) {
+                                psScan.caseset[9].bZ4 = bReply[5];
                                 psScan.caseset[9].bEnabled = ((psScan.caseset[9].bZ1 + psScan.caseset[9].bZ2 + psScan.caseset[9].bZ3 + psScan.caseset[9].bZ4 > 0) ? true : false);
                                 iProgressValue = 44;
                                 strContent = "读取区域组十一Z1配置";
@@ -612,8 +612,8 @@ namespace PRIVITIA {
                         // Group eleven, Z1: address 43 goes to caseset[10]; the group covers steps
                         // 44 to 47 and addresses 43 to 46.
                         case 44:
-                            if (num == 43) {
-                                psScan.caseset[10].bZ1 = e[5];
+                            if (iAddress == 43) {
+                                psScan.caseset[10].bZ1 = bReply[5];
                                 iProgressValue = 45;
                                 strContent = "读取区域组十一Z2配置";
                                 ReadCaseSet(44);
@@ -623,8 +623,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 45:
-                            if (num == 44) {
-                                psScan.caseset[10].bZ2 = e[5];
+                            if (iAddress == 44) {
+                                psScan.caseset[10].bZ2 = bReply[5];
                                 iProgressValue = 46;
                                 strContent = "读取区域组十一Z3配置";
                                 ReadCaseSet(45);
@@ -634,8 +634,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 46:
-                            if (num == 45) {
-                                psScan.caseset[10].bZ3 = e[5];
+                            if (iAddress == 45) {
+                                psScan.caseset[10].bZ3 = bReply[5];
                                 iProgressValue = 47;
                                 strContent = "读取区域组十一Z4配置";
                                 ReadCaseSet(46);
@@ -646,8 +646,8 @@ namespace PRIVITIA {
                             break;
                         // Group eleven, Z4 at address 46, completes caseset[10].
                         case 47:
-                            if (num == 46) {
-                                psScan.caseset[10].bZ4 = e[5];
+                            if (iAddress == 46) {
+                                psScan.caseset[10].bZ4 = bReply[5];
                                 psScan.caseset[10].bEnabled = ((psScan.caseset[10].bZ1 + psScan.caseset[10].bZ2 + psScan.caseset[10].bZ3 + psScan.caseset[10].bZ4 > 0) ? true : false);
                                 iProgressValue = 48;
                                 strContent = "读取区域组十二Z1配置";
@@ -660,8 +660,8 @@ namespace PRIVITIA {
                         // Group twelve, Z1: address 47 goes to caseset[11]; the group covers steps
                         // 48 to 51 and addresses 47 to 50.
                         case 48:
-                            if (num == 47) {
-                                psScan.caseset[11].bZ1 = e[5];
+                            if (iAddress == 47) {
+                                psScan.caseset[11].bZ1 = bReply[5];
                                 iProgressValue = 49;
                                 strContent = "读取区域组十二Z2配置";
                                 ReadCaseSet(48);
@@ -671,8 +671,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 49:
-                            if (num == 48) {
-                                psScan.caseset[11].bZ2 = e[5];
+                            if (iAddress == 48) {
+                                psScan.caseset[11].bZ2 = bReply[5];
                                 iProgressValue = 50;
                                 strContent = "读取区域组十二Z3配置";
                                 ReadCaseSet(49);
@@ -682,8 +682,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 50:
-                            if (num == 49) {
-                                psScan.caseset[11].bZ3 = e[5];
+                            if (iAddress == 49) {
+                                psScan.caseset[11].bZ3 = bReply[5];
                                 iProgressValue = 51;
                                 strContent = "读取区域组十二Z4配置";
                                 ReadCaseSet(50);
@@ -694,8 +694,8 @@ namespace PRIVITIA {
                             break;
                         // Group twelve, Z4 at address 50, completes caseset[11].
                         case 51:
-                            if (num == 50) {
-                                psScan.caseset[11].bZ4 = e[5];
+                            if (iAddress == 50) {
+                                psScan.caseset[11].bZ4 = bReply[5];
                                 psScan.caseset[11].bEnabled = ((psScan.caseset[11].bZ1 + psScan.caseset[11].bZ2 + psScan.caseset[11].bZ3 + psScan.caseset[11].bZ4 > 0) ? true : false);
                                 iProgressValue = 52;
                                 strContent = "读取区域组十三Z1配置";
@@ -708,8 +708,8 @@ namespace PRIVITIA {
                         // Group thirteen, Z1: address 51 goes to caseset[12]; the group covers
                         // steps 52 to 55 and addresses 51 to 54.
                         case 52:
-                            if (num == 51) {
-                                psScan.caseset[12].bZ1 = e[5];
+                            if (iAddress == 51) {
+                                psScan.caseset[12].bZ1 = bReply[5];
                                 iProgressValue = 53;
                                 strContent = "读取区域组十三Z2配置";
                                 ReadCaseSet(52);
@@ -719,8 +719,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 53:
-                            if (num == 52) {
-                                psScan.caseset[12].bZ2 = e[5];
+                            if (iAddress == 52) {
+                                psScan.caseset[12].bZ2 = bReply[5];
                                 iProgressValue = 54;
                                 strContent = "读取区域组十三Z3配置";
                                 ReadCaseSet(53);
@@ -730,8 +730,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 54:
-                            if (num == 53) {
-                                psScan.caseset[12].bZ3 = e[5];
+                            if (iAddress == 53) {
+                                psScan.caseset[12].bZ3 = bReply[5];
                                 iProgressValue = 55;
                                 strContent = "读取区域组十三Z4配置";
                                 ReadCaseSet(54);
@@ -742,8 +742,8 @@ namespace PRIVITIA {
                             break;
                         // Group thirteen, Z4 at address 54, completes caseset[12].
                         case 55:
-                            if (num == 54) {
-                                psScan.caseset[12].bZ4 = e[5];
+                            if (iAddress == 54) {
+                                psScan.caseset[12].bZ4 = bReply[5];
                                 psScan.caseset[12].bEnabled = ((psScan.caseset[12].bZ1 + psScan.caseset[12].bZ2 + psScan.caseset[12].bZ3 + psScan.caseset[12].bZ4 > 0) ? true : false);
                                 iProgressValue = 56;
                                 strContent = "读取区域组十四Z1配置";
@@ -756,8 +756,8 @@ namespace PRIVITIA {
                         // Group fourteen, Z1: address 55 goes to caseset[13]; the group covers
                         // steps 56 to 59 and addresses 55 to 58.
                         case 56:
-                            if (num == 55) {
-                                psScan.caseset[13].bZ1 = e[5];
+                            if (iAddress == 55) {
+                                psScan.caseset[13].bZ1 = bReply[5];
                                 iProgressValue = 57;
                                 strContent = "读取区域组十四Z2配置";
                                 ReadCaseSet(56);
@@ -767,8 +767,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 57:
-                            if (num == 56) {
-                                psScan.caseset[13].bZ2 = e[5];
+                            if (iAddress == 56) {
+                                psScan.caseset[13].bZ2 = bReply[5];
                                 iProgressValue = 58;
                                 strContent = "读取区域组十四Z3配置";
                                 ReadCaseSet(57);
@@ -778,8 +778,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 58:
-                            if (num == 57) {
-                                psScan.caseset[13].bZ3 = e[5];
+                            if (iAddress == 57) {
+                                psScan.caseset[13].bZ3 = bReply[5];
                                 iProgressValue = 59;
                                 strContent = "读取区域组十四Z4配置";
                                 ReadCaseSet(58);
@@ -790,8 +790,8 @@ namespace PRIVITIA {
                             break;
                         // Group fourteen, Z4 at address 58, completes caseset[13].
                         case 59:
-                            if (num == 58) {
-                                psScan.caseset[13].bZ4 = e[5];
+                            if (iAddress == 58) {
+                                psScan.caseset[13].bZ4 = bReply[5];
                                 psScan.caseset[13].bEnabled = ((psScan.caseset[13].bZ1 + psScan.caseset[13].bZ2 + psScan.caseset[13].bZ3 + psScan.caseset[13].bZ4 > 0) ? true : false);
                                 iProgressValue = 60;
                                 strContent = "读取区域组十五Z1配置";
@@ -804,8 +804,8 @@ namespace PRIVITIA {
                         // Group fifteen, Z1: address 59 goes to caseset[14]. The group's other
                         // three selections come from addresses 61, 62 and 63.
                         case 60:
-                            if (num == 59) {
-                                psScan.caseset[14].bZ1 = e[5];
+                            if (iAddress == 59) {
+                                psScan.caseset[14].bZ1 = bReply[5];
                                 iProgressValue = 61;
                                 strContent = "读取区域组十五Z2配置";
                                 // The next request goes to address 61, so address 60 is never
@@ -822,8 +822,8 @@ namespace PRIVITIA {
                         // Step 61 expects address 61; from here up to step 67 the step and the
                         // address are equal.
                         case 61:
-                            if (num == 61) {
-                                psScan.caseset[14].bZ2 = e[5];
+                            if (iAddress == 61) {
+                                psScan.caseset[14].bZ2 = bReply[5];
                                 iProgressValue = 62;
                                 strContent = "读取区域组十五Z3配置";
                                 ReadCaseSet(62);
@@ -833,8 +833,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 62:
-                            if (num == 62) {
-                                psScan.caseset[14].bZ3 = e[5];
+                            if (iAddress == 62) {
+                                psScan.caseset[14].bZ3 = bReply[5];
                                 iProgressValue = 63;
                                 strContent = "读取区域组十五Z4配置";
                                 ReadCaseSet(63);
@@ -845,8 +845,8 @@ namespace PRIVITIA {
                             break;
                         // Group fifteen, Z4 at address 63, completes caseset[14].
                         case 63:
-                            if (num == 63) {
-                                psScan.caseset[14].bZ4 = e[5];
+                            if (iAddress == 63) {
+                                psScan.caseset[14].bZ4 = bReply[5];
                                 psScan.caseset[14].bEnabled = ((psScan.caseset[14].bZ1 + psScan.caseset[14].bZ2 + psScan.caseset[14].bZ3 + psScan.caseset[14].bZ4 > 0) ? true : false);
                                 iProgressValue = 64;
                                 strContent = "读取区域组十六Z1配置";
@@ -859,8 +859,8 @@ namespace PRIVITIA {
                         // Group sixteen, Z1: address 64 goes to caseset[15]; the group covers
                         // steps and addresses 64 to 67.
                         case 64:
-                            if (num == 64) {
-                                psScan.caseset[15].bZ1 = e[5];
+                            if (iAddress == 64) {
+                                psScan.caseset[15].bZ1 = bReply[5];
                                 iProgressValue = 65;
                                 strContent = "读取区域组十六Z2配置";
                                 ReadCaseSet(65);
@@ -870,8 +870,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 65:
-                            if (num == 65) {
-                                psScan.caseset[15].bZ2 = e[5];
+                            if (iAddress == 65) {
+                                psScan.caseset[15].bZ2 = bReply[5];
                                 iProgressValue = 66;
                                 strContent = "读取区域组十六Z3配置";
                                 ReadCaseSet(66);
@@ -881,8 +881,8 @@ namespace PRIVITIA {
                             }
                             break;
                         case 66:
-                            if (num == 66) {
-                                psScan.caseset[15].bZ3 = e[5];
+                            if (iAddress == 66) {
+                                psScan.caseset[15].bZ3 = bReply[5];
                                 iProgressValue = 67;
                                 strContent = "读取区域组十六Z4配置";
                                 ReadCaseSet(67);
@@ -895,8 +895,8 @@ namespace PRIVITIA {
                         // enabled flags are known and the boundary phase can choose its first
                         // group.
                         case 67:
-                            if (num == 67) {
-                                psScan.caseset[15].bZ4 = e[5];
+                            if (iAddress == 67) {
+                                psScan.caseset[15].bZ4 = bReply[5];
                                 psScan.caseset[15].bEnabled = ((psScan.caseset[15].bZ1 + psScan.caseset[15].bZ2 + psScan.caseset[15].bZ3 + psScan.caseset[15].bZ4 > 0) ? true : false);
                                 // This picks the lowest-numbered enabled group, testing caseset[0]
                                 // first. The progress base for group g (1 to 16) is 68 + 3 × (g −
@@ -1046,7 +1046,7 @@ namespace PRIVITIA {
                 } else {
                     // Boundary replies are matched only by CheckData and the code in e[1]. Unlike
                     // the setting phase, there is no 165 test and no address.
-                    if (CheckData(e)) {
+                    if (CheckData(bReply)) {
                         switch (iProgressValue) {
                         // Group one, protective field: code 23 goes to fsc1.pfProtectZone1 at
                         // progress 68.
@@ -1056,8 +1056,8 @@ namespace PRIVITIA {
                             // and 25. Group sixteen gives 16 × 16 + 7 = 263, which is 7 as a byte,
                             // matching cases 113 to 115. Not every group lies on this pattern, so
                             // compare against the literal written in each case.
-                            if (e[1] == 23) {
-                                serialPortGetProtectBoundary(e, fsc1.pfProtectZone1);
+                            if (bReply[1] == 23) {
+                                serialPortGetProtectBoundary(bReply, fsc1.pfProtectZone1);
                                 iProgressValue = 69;
                                 strContent = "读取区域组一告警区1边界";
                                 serialPortUploadProtectZone(1, 2);
@@ -1071,8 +1071,8 @@ namespace PRIVITIA {
                         // Group one, warning field 1: code 24 goes to fsc1.pfProtectZone2 at
                         // progress 69.
                         case 69:
-                            if (e[1] == 24) {
-                                serialPortGetProtectBoundary(e, fsc1.pfProtectZone2);
+                            if (bReply[1] == 24) {
+                                serialPortGetProtectBoundary(bReply, fsc1.pfProtectZone2);
                                 iProgressValue = 70;
                                 strContent = "读取区域组一告警区2边界";
                                 serialPortUploadProtectZone(1, 3);
@@ -1083,8 +1083,8 @@ namespace PRIVITIA {
                         // Group one, warning field 2: code 25 goes to fsc1.pfProtectZone3 at
                         // progress 70, which ends this group.
                         case 70:
-                            if (e[1] == 25) {
-                                serialPortGetProtectBoundary(e, fsc1.pfProtectZone3);
+                            if (bReply[1] == 25) {
+                                serialPortGetProtectBoundary(bReply, fsc1.pfProtectZone3);
                                 // After the last field of a group, the search resumes at the next
                                 // group, here caseset[1], so groups already read are not visited
                                 // again. The targets and progress bases are the same as after step
@@ -1198,8 +1198,8 @@ namespace PRIVITIA {
                         // Group two, protective field: code 39 at progress 71; the group's fields
                         // go to fsc2.
                         case 71:
-                            if (e[1] == 39) {
-                                serialPortGetProtectBoundary(e, fsc2.pfProtectZone1);
+                            if (bReply[1] == 39) {
+                                serialPortGetProtectBoundary(bReply, fsc2.pfProtectZone1);
                                 iProgressValue = 72;
                                 strContent = "读取区域组二告警区1边界";
                                 serialPortUploadProtectZone(2, 2);
@@ -1209,8 +1209,8 @@ namespace PRIVITIA {
                             break;
                         // Group two, warning field 1: code 40 at progress 72.
                         case 72:
-                            if (e[1] == 40) {
-                                serialPortGetProtectBoundary(e, fsc2.pfProtectZone2);
+                            if (bReply[1] == 40) {
+                                serialPortGetProtectBoundary(bReply, fsc2.pfProtectZone2);
                                 iProgressValue = 73;
                                 strContent = "读取区域组二告警区2边界";
                                 serialPortUploadProtectZone(2, 3);
@@ -1220,8 +1220,8 @@ namespace PRIVITIA {
                             break;
                         // Group two, warning field 2: code 41 at progress 73.
                         case 73:
-                            if (e[1] == 41) {
-                                serialPortGetProtectBoundary(e, fsc2.pfProtectZone3);
+                            if (bReply[1] == 41) {
+                                serialPortGetProtectBoundary(bReply, fsc2.pfProtectZone3);
                                 // The search starts at group three, caseset[2].
                                 if (!psScan.caseset[2].bEnabled) {
                                     if (!psScan.caseset[3].bEnabled) {
@@ -1326,8 +1326,8 @@ namespace PRIVITIA {
                         // Group three, protective field: code 55 at progress 74; the group's
                         // fields go to fsc3.
                         case 74:
-                            if (e[1] == 55) {
-                                serialPortGetProtectBoundary(e, fsc3.pfProtectZone1);
+                            if (bReply[1] == 55) {
+                                serialPortGetProtectBoundary(bReply, fsc3.pfProtectZone1);
                                 iProgressValue = 75;
                                 strContent = "读取区域组三告警区1边界";
                                 serialPortUploadProtectZone(3, 2);
@@ -1337,8 +1337,8 @@ namespace PRIVITIA {
                             break;
                         // Group three, warning field 1: code 56 at progress 75.
                         case 75:
-                            if (e[1] == 56) {
-                                serialPortGetProtectBoundary(e, fsc3.pfProtectZone2);
+                            if (bReply[1] == 56) {
+                                serialPortGetProtectBoundary(bReply, fsc3.pfProtectZone2);
                                 iProgressValue = 76;
                                 strContent = "读取区域组三告警区2边界";
                                 serialPortUploadProtectZone(3, 3);
@@ -1348,8 +1348,8 @@ namespace PRIVITIA {
                             break;
                         // Group three, warning field 2: code 57 at progress 76.
                         case 76:
-                            if (e[1] == 57) {
-                                serialPortGetProtectBoundary(e, fsc3.pfProtectZone3);
+                            if (bReply[1] == 57) {
+                                serialPortGetProtectBoundary(bReply, fsc3.pfProtectZone3);
                                 // The search starts at group four, caseset[3].
                                 if (!psScan.caseset[3].bEnabled) {
                                     if (!psScan.caseset[4].bEnabled) {
@@ -1448,8 +1448,8 @@ namespace PRIVITIA {
                         // Group four, protective field: code 71 at progress 77; the group's fields
                         // go to fsc4.
                         case 77:
-                            if (e[1] == 71) {
-                                serialPortGetProtectBoundary(e, fsc4.pfProtectZone1);
+                            if (bReply[1] == 71) {
+                                serialPortGetProtectBoundary(bReply, fsc4.pfProtectZone1);
                                 iProgressValue = 78;
                                 strContent = "读取区域组四告警区1边界";
                                 serialPortUploadProtectZone(4, 2);
@@ -1459,8 +1459,8 @@ namespace PRIVITIA {
                             break;
                         // Group four, warning field 1: code 72 at progress 78.
                         case 78:
-                            if (e[1] == 72) {
-                                serialPortGetProtectBoundary(e, fsc4.pfProtectZone2);
+                            if (bReply[1] == 72) {
+                                serialPortGetProtectBoundary(bReply, fsc4.pfProtectZone2);
                                 iProgressValue = 79;
                                 strContent = "读取区域组四告警区2边界";
                                 serialPortUploadProtectZone(4, 3);
@@ -1470,8 +1470,8 @@ namespace PRIVITIA {
                             break;
                         // Group four, warning field 2: code 73 at progress 79.
                         case 79:
-                            if (e[1] == 73) {
-                                serialPortGetProtectBoundary(e, fsc4.pfProtectZone3);
+                            if (bReply[1] == 73) {
+                                serialPortGetProtectBoundary(bReply, fsc4.pfProtectZone3);
                                 // The search starts at group five, caseset[4].
                                 if (!psScan.caseset[4].bEnabled) {
                                     if (!psScan.caseset[5].bEnabled) {
@@ -1564,8 +1564,8 @@ namespace PRIVITIA {
                         // Group five, protective field: code 87 at progress 80; the group's fields
                         // go to fsc5.
                         case 80:
-                            if (e[1] == 87) {
-                                serialPortGetProtectBoundary(e, fsc5.pfProtectZone1);
+                            if (bReply[1] == 87) {
+                                serialPortGetProtectBoundary(bReply, fsc5.pfProtectZone1);
                                 iProgressValue = 81;
                                 strContent = "读取区域组五告警区1边界";
                                 serialPortUploadProtectZone(5, 2);
@@ -1575,8 +1575,8 @@ namespace PRIVITIA {
                             break;
                         // Group five, warning field 1: code 88 at progress 81.
                         case 81:
-                            if (e[1] == 88) {
-                                serialPortGetProtectBoundary(e, fsc5.pfProtectZone2);
+                            if (bReply[1] == 88) {
+                                serialPortGetProtectBoundary(bReply, fsc5.pfProtectZone2);
                                 iProgressValue = 82;
                                 strContent = "读取区域组五告警区2边界";
                                 serialPortUploadProtectZone(5, 3);
@@ -1586,8 +1586,8 @@ namespace PRIVITIA {
                             break;
                         // Group five, warning field 2: code 89 at progress 82.
                         case 82:
-                            if (e[1] == 89) {
-                                serialPortGetProtectBoundary(e, fsc5.pfProtectZone3);
+                            if (bReply[1] == 89) {
+                                serialPortGetProtectBoundary(bReply, fsc5.pfProtectZone3);
                                 // The search starts at group six, caseset[5].
                                 if (!psScan.caseset[5].bEnabled) {
                                     if (!psScan.caseset[6].bEnabled) {
@@ -1674,8 +1674,8 @@ namespace PRIVITIA {
                         // Group six, protective field: code 103 at progress 83; the group's fields
                         // go to fsc6.
                         case 83:
-                            if (e[1] == 103) {
-                                serialPortGetProtectBoundary(e, fsc6.pfProtectZone1);
+                            if (bReply[1] == 103) {
+                                serialPortGetProtectBoundary(bReply, fsc6.pfProtectZone1);
                                 iProgressValue = 84;
                                 strContent = "读取区域组六告警区1边界";
                                 serialPortUploadProtectZone(6, 2);
@@ -1685,8 +1685,8 @@ namespace PRIVITIA {
                             break;
                         // Group six, warning field 1: code 104 at progress 84.
                         case 84:
-                            if (e[1] == 104) {
-                                serialPortGetProtectBoundary(e, fsc6.pfProtectZone2);
+                            if (bReply[1] == 104) {
+                                serialPortGetProtectBoundary(bReply, fsc6.pfProtectZone2);
                                 iProgressValue = 85;
                                 strContent = "读取区域组六告警区2边界";
                                 serialPortUploadProtectZone(6, 3);
@@ -1696,8 +1696,8 @@ namespace PRIVITIA {
                             break;
                         // Group six, warning field 2: code 105 at progress 85.
                         case 85:
-                            if (e[1] == 105) {
-                                serialPortGetProtectBoundary(e, fsc6.pfProtectZone3);
+                            if (bReply[1] == 105) {
+                                serialPortGetProtectBoundary(bReply, fsc6.pfProtectZone3);
                                 // The search starts at group seven, caseset[6].
                                 if (!psScan.caseset[6].bEnabled) {
                                     if (!psScan.caseset[7].bEnabled) {
@@ -1778,8 +1778,8 @@ namespace PRIVITIA {
                         // Group seven, protective field: code 118 at progress 86; the group's
                         // fields go to fsc7.
                         case 86:
-                            if (e[1] == 118) {
-                                serialPortGetProtectBoundary(e, fsc7.pfProtectZone1);
+                            if (bReply[1] == 118) {
+                                serialPortGetProtectBoundary(bReply, fsc7.pfProtectZone1);
                                 iProgressValue = 87;
                                 strContent = "读取区域组七告警区1边界";
                                 serialPortUploadProtectZone(7, 2);
@@ -1789,8 +1789,8 @@ namespace PRIVITIA {
                             break;
                         // Group seven, warning field 1: code 120 at progress 87.
                         case 87:
-                            if (e[1] == 120) {
-                                serialPortGetProtectBoundary(e, fsc7.pfProtectZone2);
+                            if (bReply[1] == 120) {
+                                serialPortGetProtectBoundary(bReply, fsc7.pfProtectZone2);
                                 iProgressValue = 88;
                                 strContent = "读取区域组七告警区2边界";
                                 serialPortUploadProtectZone(7, 3);
@@ -1800,8 +1800,8 @@ namespace PRIVITIA {
                             break;
                         // Group seven, warning field 2: code 121 at progress 88.
                         case 88:
-                            if (e[1] == 121) {
-                                serialPortGetProtectBoundary(e, fsc7.pfProtectZone3);
+                            if (bReply[1] == 121) {
+                                serialPortGetProtectBoundary(bReply, fsc7.pfProtectZone3);
                                 // The search starts at group eight, caseset[7].
                                 if (!psScan.caseset[7].bEnabled) {
                                     if (!psScan.caseset[8].bEnabled) {
@@ -1876,8 +1876,8 @@ namespace PRIVITIA {
                         // Group eight, protective field: code 135 at progress 89; the group's
                         // fields go to fsc8.
                         case 89:
-                            if (e[1] == 135) {
-                                serialPortGetProtectBoundary(e, fsc8.pfProtectZone1);
+                            if (bReply[1] == 135) {
+                                serialPortGetProtectBoundary(bReply, fsc8.pfProtectZone1);
                                 iProgressValue = 90;
                                 strContent = "读取区域组八告警区1边界";
                                 serialPortUploadProtectZone(8, 2);
@@ -1887,8 +1887,8 @@ namespace PRIVITIA {
                             break;
                         // Group eight, warning field 1: code 136 at progress 90.
                         case 90:
-                            if (e[1] == 136) {
-                                serialPortGetProtectBoundary(e, fsc8.pfProtectZone2);
+                            if (bReply[1] == 136) {
+                                serialPortGetProtectBoundary(bReply, fsc8.pfProtectZone2);
                                 iProgressValue = 91;
                                 strContent = "读取区域组八告警区2边界";
                                 serialPortUploadProtectZone(8, 3);
@@ -1898,8 +1898,8 @@ namespace PRIVITIA {
                             break;
                         // Group eight, warning field 2: code 137 at progress 91.
                         case 91:
-                            if (e[1] == 137) {
-                                serialPortGetProtectBoundary(e, fsc8.pfProtectZone3);
+                            if (bReply[1] == 137) {
+                                serialPortGetProtectBoundary(bReply, fsc8.pfProtectZone3);
                                 // The search starts at group nine, caseset[8].
                                 if (!psScan.caseset[8].bEnabled) {
                                     if (!psScan.caseset[9].bEnabled) {
@@ -1968,8 +1968,8 @@ namespace PRIVITIA {
                         // Group nine, protective field: code 151 at progress 92; the group's
                         // fields go to fsc9.
                         case 92:
-                            if (e[1] == 151) {
-                                serialPortGetProtectBoundary(e, fsc9.pfProtectZone1);
+                            if (bReply[1] == 151) {
+                                serialPortGetProtectBoundary(bReply, fsc9.pfProtectZone1);
                                 iProgressValue = 93;
                                 strContent = "读取区域组九告警区1边界";
                                 serialPortUploadProtectZone(9, 2);
@@ -1979,8 +1979,8 @@ namespace PRIVITIA {
                             break;
                         // Group nine, warning field 1: code 152 at progress 93.
                         case 93:
-                            if (e[1] == 152) {
-                                serialPortGetProtectBoundary(e, fsc9.pfProtectZone2);
+                            if (bReply[1] == 152) {
+                                serialPortGetProtectBoundary(bReply, fsc9.pfProtectZone2);
                                 iProgressValue = 94;
                                 strContent = "读取区域组九告警区2边界";
                                 serialPortUploadProtectZone(9, 3);
@@ -1990,8 +1990,8 @@ namespace PRIVITIA {
                             break;
                         // Group nine, warning field 2: code 153 at progress 94.
                         case 94:
-                            if (e[1] == 153) {
-                                serialPortGetProtectBoundary(e, fsc9.pfProtectZone3);
+                            if (bReply[1] == 153) {
+                                serialPortGetProtectBoundary(bReply, fsc9.pfProtectZone3);
                                 // The search starts at group ten, caseset[9].
                                 if (!psScan.caseset[9].bEnabled) {
                                     if (!psScan.caseset[10].bEnabled) {
@@ -2054,8 +2054,8 @@ namespace PRIVITIA {
                         // Group ten, protective field: code 147 at progress 95; the group's fields
                         // go to fsc10.
                         case 95:
-                            if (e[1] == 147) {
-                                serialPortGetProtectBoundary(e, fsc10.pfProtectZone1);
+                            if (bReply[1] == 147) {
+                                serialPortGetProtectBoundary(bReply, fsc10.pfProtectZone1);
                                 iProgressValue = 96;
                                 strContent = "读取区域组十告警区1边界";
                                 serialPortUploadProtectZone(10, 2);
@@ -2065,8 +2065,8 @@ namespace PRIVITIA {
                             break;
                         // Group ten, warning field 1: code 148 at progress 96.
                         case 96:
-                            if (e[1] == 148) {
-                                serialPortGetProtectBoundary(e, fsc10.pfProtectZone2);
+                            if (bReply[1] == 148) {
+                                serialPortGetProtectBoundary(bReply, fsc10.pfProtectZone2);
                                 iProgressValue = 97;
                                 strContent = "读取区域组十告警区2边界";
                                 serialPortUploadProtectZone(10, 3);
@@ -2076,8 +2076,8 @@ namespace PRIVITIA {
                             break;
                         // Group ten, warning field 2: code 150 at progress 97.
                         case 97:
-                            if (e[1] == 150) {
-                                serialPortGetProtectBoundary(e, fsc10.pfProtectZone3);
+                            if (bReply[1] == 150) {
+                                serialPortGetProtectBoundary(bReply, fsc10.pfProtectZone3);
                                 // The search starts at group eleven, caseset[10].
                                 if (!psScan.caseset[10].bEnabled) {
                                     if (!psScan.caseset[11].bEnabled) {
@@ -2134,8 +2134,8 @@ namespace PRIVITIA {
                         // Group eleven, protective field: code 183 at progress 98; the group's
                         // fields go to fsc11.
                         case 98:
-                            if (e[1] == 183) {
-                                serialPortGetProtectBoundary(e, fsc11.pfProtectZone1);
+                            if (bReply[1] == 183) {
+                                serialPortGetProtectBoundary(bReply, fsc11.pfProtectZone1);
                                 iProgressValue = 99;
                                 strContent = "读取区域组十一告警区1边界";
                                 serialPortUploadProtectZone(11, 2);
@@ -2145,8 +2145,8 @@ namespace PRIVITIA {
                             break;
                         // Group eleven, warning field 1: code 184 at progress 99.
                         case 99:
-                            if (e[1] == 184) {
-                                serialPortGetProtectBoundary(e, fsc11.pfProtectZone2);
+                            if (bReply[1] == 184) {
+                                serialPortGetProtectBoundary(bReply, fsc11.pfProtectZone2);
                                 iProgressValue = 100;
                                 strContent = "读取区域组十一告警区2边界";
                                 serialPortUploadProtectZone(11, 3);
@@ -2156,8 +2156,8 @@ namespace PRIVITIA {
                             break;
                         // Group eleven, warning field 2: code 185 at progress 100.
                         case 100:
-                            if (e[1] == 185) {
-                                serialPortGetProtectBoundary(e, fsc11.pfProtectZone3);
+                            if (bReply[1] == 185) {
+                                serialPortGetProtectBoundary(bReply, fsc11.pfProtectZone3);
                                 // The search starts at group twelve, caseset[11].
                                 if (!psScan.caseset[11].bEnabled) {
                                     if (!psScan.caseset[12].bEnabled) {
@@ -2208,8 +2208,8 @@ namespace PRIVITIA {
                         // Group twelve, protective field: code 199 at progress 101; the group's
                         // fields go to fsc12.
                         case 101:
-                            if (e[1] == 199) {
-                                serialPortGetProtectBoundary(e, fsc12.pfProtectZone1);
+                            if (bReply[1] == 199) {
+                                serialPortGetProtectBoundary(bReply, fsc12.pfProtectZone1);
                                 iProgressValue = 102;
                                 strContent = "读取区域组十二告警区1边界";
                                 serialPortUploadProtectZone(12, 2);
@@ -2219,8 +2219,8 @@ namespace PRIVITIA {
                             break;
                         // Group twelve, warning field 1: code 200 at progress 102.
                         case 102:
-                            if (e[1] == 200) {
-                                serialPortGetProtectBoundary(e, fsc12.pfProtectZone2);
+                            if (bReply[1] == 200) {
+                                serialPortGetProtectBoundary(bReply, fsc12.pfProtectZone2);
                                 iProgressValue = 103;
                                 strContent = "读取区域组十二告警区2边界";
                                 serialPortUploadProtectZone(12, 3);
@@ -2230,8 +2230,8 @@ namespace PRIVITIA {
                             break;
                         // Group twelve, warning field 2: code 201 at progress 103.
                         case 103:
-                            if (e[1] == 201) {
-                                serialPortGetProtectBoundary(e, fsc12.pfProtectZone3);
+                            if (bReply[1] == 201) {
+                                serialPortGetProtectBoundary(bReply, fsc12.pfProtectZone3);
                                 // The search starts at group thirteen, caseset[12].
                                 if (!psScan.caseset[12].bEnabled) {
                                     if (!psScan.caseset[13].bEnabled) {
@@ -2276,8 +2276,8 @@ namespace PRIVITIA {
                         // Group thirteen, protective field: code 215 at progress 104; the group's
                         // fields go to fsc13.
                         case 104:
-                            if (e[1] == 215) {
-                                serialPortGetProtectBoundary(e, fsc13.pfProtectZone1);
+                            if (bReply[1] == 215) {
+                                serialPortGetProtectBoundary(bReply, fsc13.pfProtectZone1);
                                 iProgressValue = 105;
                                 strContent = "读取区域组十三告警区1边界";
                                 serialPortUploadProtectZone(13, 2);
@@ -2287,8 +2287,8 @@ namespace PRIVITIA {
                             break;
                         // Group thirteen, warning field 1: code 216 at progress 105.
                         case 105:
-                            if (e[1] == 216) {
-                                serialPortGetProtectBoundary(e, fsc13.pfProtectZone2);
+                            if (bReply[1] == 216) {
+                                serialPortGetProtectBoundary(bReply, fsc13.pfProtectZone2);
                                 iProgressValue = 106;
                                 strContent = "读取区域组十三告警区2边界";
                                 serialPortUploadProtectZone(13, 3);
@@ -2298,8 +2298,8 @@ namespace PRIVITIA {
                             break;
                         // Group thirteen, warning field 2: code 217 at progress 106.
                         case 106:
-                            if (e[1] == 217) {
-                                serialPortGetProtectBoundary(e, fsc13.pfProtectZone3);
+                            if (bReply[1] == 217) {
+                                serialPortGetProtectBoundary(bReply, fsc13.pfProtectZone3);
                                 // The search starts at group fourteen, caseset[13].
                                 if (!psScan.caseset[13].bEnabled) {
                                     if (!psScan.caseset[14].bEnabled) {
@@ -2338,8 +2338,8 @@ namespace PRIVITIA {
                         // Group fourteen, protective field: code 231 at progress 107; the group's
                         // fields go to fsc14.
                         case 107:
-                            if (e[1] == 231) {
-                                serialPortGetProtectBoundary(e, fsc14.pfProtectZone1);
+                            if (bReply[1] == 231) {
+                                serialPortGetProtectBoundary(bReply, fsc14.pfProtectZone1);
                                 iProgressValue = 108;
                                 strContent = "读取区域组十四告警区1边界";
                                 serialPortUploadProtectZone(14, 2);
@@ -2349,8 +2349,8 @@ namespace PRIVITIA {
                             break;
                         // Group fourteen, warning field 1: code 232 at progress 108.
                         case 108:
-                            if (e[1] == 232) {
-                                serialPortGetProtectBoundary(e, fsc14.pfProtectZone2);
+                            if (bReply[1] == 232) {
+                                serialPortGetProtectBoundary(bReply, fsc14.pfProtectZone2);
                                 iProgressValue = 109;
                                 strContent = "读取区域组十四告警区2边界";
                                 serialPortUploadProtectZone(14, 3);
@@ -2360,8 +2360,8 @@ namespace PRIVITIA {
                             break;
                         // Group fourteen, warning field 2: code 233 at progress 109.
                         case 109:
-                            if (e[1] == 233) {
-                                serialPortGetProtectBoundary(e, fsc14.pfProtectZone3);
+                            if (bReply[1] == 233) {
+                                serialPortGetProtectBoundary(bReply, fsc14.pfProtectZone3);
                                 // Only groups fifteen and sixteen are left to test.
                                 if (!psScan.caseset[14].bEnabled) {
                                     if (!psScan.caseset[15].bEnabled) {
@@ -2394,8 +2394,8 @@ namespace PRIVITIA {
                         // Group fifteen, protective field: code 247 at progress 110; the group's
                         // fields go to fsc15.
                         case 110:
-                            if (e[1] == 247) {
-                                serialPortGetProtectBoundary(e, fsc15.pfProtectZone1);
+                            if (bReply[1] == 247) {
+                                serialPortGetProtectBoundary(bReply, fsc15.pfProtectZone1);
                                 iProgressValue = 111;
                                 strContent = "读取区域组十五告警区1边界";
                                 serialPortUploadProtectZone(15, 2);
@@ -2405,8 +2405,8 @@ namespace PRIVITIA {
                             break;
                         // Group fifteen, warning field 1: code 248 at progress 111.
                         case 111:
-                            if (e[1] == 248) {
-                                serialPortGetProtectBoundary(e, fsc15.pfProtectZone2);
+                            if (bReply[1] == 248) {
+                                serialPortGetProtectBoundary(bReply, fsc15.pfProtectZone2);
                                 iProgressValue = 112;
                                 strContent = "读取区域组十五告警区2边界";
                                 serialPortUploadProtectZone(15, 3);
@@ -2416,8 +2416,8 @@ namespace PRIVITIA {
                             break;
                         // Group fifteen, warning field 2: code 249 at progress 112.
                         case 112:
-                            if (e[1] == 249) {
-                                serialPortGetProtectBoundary(e, fsc15.pfProtectZone3);
+                            if (bReply[1] == 249) {
+                                serialPortGetProtectBoundary(bReply, fsc15.pfProtectZone3);
                                 // Only group sixteen is left. When it is disabled, the read
                                 // finishes here.
                                 if (!psScan.caseset[15].bEnabled) {
@@ -2445,8 +2445,8 @@ namespace PRIVITIA {
                         // Group sixteen, protective field: code 7 at progress 113, which is 263
                         // wrapped to a byte. The group's fields go to fsc16.
                         case 113:
-                            if (e[1] == 7) {
-                                serialPortGetProtectBoundary(e, fsc16.pfProtectZone1);
+                            if (bReply[1] == 7) {
+                                serialPortGetProtectBoundary(bReply, fsc16.pfProtectZone1);
                                 iProgressValue = 114;
                                 strContent = "读取区域组十六告警区1边界";
                                 serialPortUploadProtectZone(16, 2);
@@ -2456,8 +2456,8 @@ namespace PRIVITIA {
                             break;
                         // Group sixteen, warning field 1: code 8 at progress 114.
                         case 114:
-                            if (e[1] == 8) {
-                                serialPortGetProtectBoundary(e, fsc16.pfProtectZone2);
+                            if (bReply[1] == 8) {
+                                serialPortGetProtectBoundary(bReply, fsc16.pfProtectZone2);
                                 // Here 115 means that warning 2 of group sixteen has been
                                 // requested, and case 115 reads its reply. The finish paths also
                                 // set 115, but they put the counter back to 0 before ReadScanWord
@@ -2472,8 +2472,8 @@ namespace PRIVITIA {
                         // Group sixteen, warning field 2: code 9 at progress 115. No group comes
                         // after this one, so a match always finishes the read.
                         case 115:
-                            if (e[1] == 9) {
-                                serialPortGetProtectBoundary(e, fsc16.pfProtectZone3);
+                            if (bReply[1] == 9) {
+                                serialPortGetProtectBoundary(bReply, fsc16.pfProtectZone3);
                                 strContent = "读取配置完成！";
                                 iProgressValue = 115;
                                 iCommunictionMode = 8;

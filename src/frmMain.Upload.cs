@@ -19,7 +19,7 @@ namespace PRIVITIA
 			{
 				// Sized to exactly one reply. If no start byte with a full frame behind it is
 				// found, the array stays all zero and still goes through the checks below.
-				byte[] array = new byte[this.iReceiveBytesCount];
+				byte[] bReply = new byte[this.iReceiveBytesCount];
 				// The upper bound keeps i + j inside the received block. With 20 bytes and a
 				// 12-byte frame, i runs from 0 to 8, so the last copy reads index 19. A block
 				// shorter than one frame skips the search entirely.
@@ -32,7 +32,7 @@ namespace PRIVITIA
 					{
 						for (int j = 0; j < this.iReceiveBytesCount; j++)
 						{
-							array[j] = bDatasHaveRead[i + j];
+							bReply[j] = bDatasHaveRead[i + j];
 						}
 						// Stopping at the first candidate keeps a second frame later in the block
 						// from overwriting the first.
@@ -46,13 +46,13 @@ namespace PRIVITIA
 				{
 					// Both the frame check and the 165 marker must pass before any field is read.
 					// Otherwise the request is sent again below.
-					if (this.CheckData(array) && array[1] == 165)
+					if (this.CheckData(bReply) && bReply[1] == 165)
 					{
 						// Bytes 2 and 3 hold the address being answered, high byte first. For
 						// example, 0x00 and 0x10 give 16, the scan-count reply, and 0x00 and 0x43
 						// give 67, group 16's Z4 value. Each case below accepts only the address
 						// it asked for.
-						int num = (int)(array[2] * 256 + array[3]);
+						int iAddress = bReply[2] * 256 + bReply[3];
 						// In every single-value reply handled by these cases, the value sits in
 						// byte 5.
 						switch (this.iProgressValue)
@@ -62,7 +62,7 @@ namespace PRIVITIA
 							// the answer. Only a value of 1 continues the read. Any other value
 							// ends it at once as a success, with no settings, zone values or
 							// boundaries read and the step left at 0.
-							if (array[5] == 1)
+							if (bReply[5] == 1)
 							{
 								this.strContent = "读取采用次数配置";
 								this.iProgressValue = 1;
@@ -81,10 +81,10 @@ namespace PRIVITIA
 						case 1:
 							// A reply for any other address is not stored; the scan-count request
 							// is sent again instead.
-							if (num == 16)
+							if (iAddress == 16)
 							{
 								// Stored unchanged from byte 5, so the value ranges from 0 to 255.
-								this.psUpdate.resolution.iScanTtimes = array[5];
+								this.psUpdate.resolution.iScanTtimes = bReply[5];
 								this.iProgressValue = 2;
 								this.strContent = "读取复位设置";
 								this.ReadReset();
@@ -95,11 +95,11 @@ namespace PRIVITIA
 							}
 							break;
 						case 2:
-							if (num == 17)
+							if (iAddress == 17)
 							{
 								// Stored as the raw byte value, 0 to 255; this method does not
 								// check the range.
-								this.psUpdate.restart.RestartLocal = (int)array[5];
+								this.psUpdate.restart.RestartLocal = (int)bReply[5];
 								this.iProgressValue = 3;
 								this.strContent = "读取EDM";
 								this.ReadEDM();
@@ -110,11 +110,11 @@ namespace PRIVITIA
 							}
 							break;
 						case 3:
-							if (num == 18)
+							if (iAddress == 18)
 							{
 								// Only a value of exactly 1 turns external monitoring on. A 0, or
 								// any other value, leaves it off.
-								this.psUpdate.restart.bExternalMonitorActive = (array[5] == 1);
+								this.psUpdate.restart.bExternalMonitorActive = (bReply[5] == 1);
 								this.iProgressValue = 4;
 								this.strContent = "读取区域组一Z1配置";
 								this.ReadCaseSet(0);
@@ -129,9 +129,9 @@ namespace PRIVITIA
 							// group in Z1 to Z4 order. Group g, zone z is at address 4*(g-1) + z -
 							// 1, and for these groups the step equals address + 4. For example,
 							// group 3 Z2 is address 9, read at step 13.
-							if (num == 0)
+							if (iAddress == 0)
 							{
-								this.psUpdate.caseset[0].bZ1 = (int)array[5];
+								this.psUpdate.caseset[0].bZ1 = (int)bReply[5];
 								this.iProgressValue = 5;
 								this.strContent = "读取区域组一Z2配置";
 								this.ReadCaseSet(1);
@@ -145,9 +145,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 5:
-							if (num == 1)
+							if (iAddress == 1)
 							{
-								this.psUpdate.caseset[0].bZ2 = (int)array[5];
+								this.psUpdate.caseset[0].bZ2 = (int)bReply[5];
 								this.iProgressValue = 6;
 								this.strContent = "读取区域组一Z3配置";
 								this.ReadCaseSet(2);
@@ -158,9 +158,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 6:
-							if (num == 2)
+							if (iAddress == 2)
 							{
-								this.psUpdate.caseset[0].bZ3 = (int)array[5];
+								this.psUpdate.caseset[0].bZ3 = (int)bReply[5];
 								this.iProgressValue = 7;
 								this.strContent = "读取区域组一Z4配置";
 								this.ReadCaseSet(3);
@@ -171,9 +171,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 7:
-							if (num == 3)
+							if (iAddress == 3)
 							{
-								this.psUpdate.caseset[0].bZ4 = (int)array[5];
+								this.psUpdate.caseset[0].bZ4 = (int)bReply[5];
 								// A group counts as enabled when any of its four zone values is
 								// non-zero. The values come from single bytes, so the sum cannot
 								// be negative: for example 0, 0, 2, 0 sums to 2 and enables the
@@ -190,9 +190,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 8:
-							if (num == 4)
+							if (iAddress == 4)
 							{
-								this.psUpdate.caseset[1].bZ1 = (int)array[5];
+								this.psUpdate.caseset[1].bZ1 = (int)bReply[5];
 								this.iProgressValue = 9;
 								this.strContent = "读取区域组二Z2配置";
 								this.ReadCaseSet(5);
@@ -203,9 +203,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 9:
-							if (num == 5)
+							if (iAddress == 5)
 							{
-								this.psUpdate.caseset[1].bZ2 = (int)array[5];
+								this.psUpdate.caseset[1].bZ2 = (int)bReply[5];
 								this.iProgressValue = 10;
 								this.strContent = "读取区域组二Z3配置";
 								this.ReadCaseSet(6);
@@ -216,9 +216,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 10:
-							if (num == 6)
+							if (iAddress == 6)
 							{
-								this.psUpdate.caseset[1].bZ3 = (int)array[5];
+								this.psUpdate.caseset[1].bZ3 = (int)bReply[5];
 								this.iProgressValue = 11;
 								this.strContent = "读取区域组二Z4配置";
 								this.ReadCaseSet(7);
@@ -229,9 +229,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 11:
-							if (num == 7)
+							if (iAddress == 7)
 							{
-								this.psUpdate.caseset[1].bZ4 = (int)array[5];
+								this.psUpdate.caseset[1].bZ4 = (int)bReply[5];
 								// Group 2's enabled flag depends only on caseset[1]'s four values,
 								// read from addresses 4 to 7.
 								this.psUpdate.caseset[1].bEnabled = (this.psUpdate.caseset[1].bZ1 + this.psUpdate.caseset[1].bZ2 + this.psUpdate.caseset[1].bZ3 + this.psUpdate.caseset[1].bZ4 > 0);
@@ -245,9 +245,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 12:
-							if (num == 8)
+							if (iAddress == 8)
 							{
-								this.psUpdate.caseset[2].bZ1 = (int)array[5];
+								this.psUpdate.caseset[2].bZ1 = (int)bReply[5];
 								this.iProgressValue = 13;
 								this.strContent = "读取区域组三Z2配置";
 								this.ReadCaseSet(9);
@@ -258,9 +258,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 13:
-							if (num == 9)
+							if (iAddress == 9)
 							{
-								this.psUpdate.caseset[2].bZ2 = (int)array[5];
+								this.psUpdate.caseset[2].bZ2 = (int)bReply[5];
 								this.iProgressValue = 14;
 								this.strContent = "读取区域组三Z3配置";
 								this.ReadCaseSet(10);
@@ -271,9 +271,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 14:
-							if (num == 10)
+							if (iAddress == 10)
 							{
-								this.psUpdate.caseset[2].bZ3 = (int)array[5];
+								this.psUpdate.caseset[2].bZ3 = (int)bReply[5];
 								this.iProgressValue = 15;
 								this.strContent = "读取区域组三Z4配置";
 								this.ReadCaseSet(11);
@@ -284,9 +284,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 15:
-							if (num == 11)
+							if (iAddress == 11)
 							{
-								this.psUpdate.caseset[2].bZ4 = (int)array[5];
+								this.psUpdate.caseset[2].bZ4 = (int)bReply[5];
 								this.psUpdate.caseset[2].bEnabled = (this.psUpdate.caseset[2].bZ1 + this.psUpdate.caseset[2].bZ2 + this.psUpdate.caseset[2].bZ3 + this.psUpdate.caseset[2].bZ4 > 0);
 								this.iProgressValue = 16;
 								this.strContent = "读取区域组四Z1配置";
@@ -298,9 +298,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 16:
-							if (num == 12)
+							if (iAddress == 12)
 							{
-								this.psUpdate.caseset[3].bZ1 = (int)array[5];
+								this.psUpdate.caseset[3].bZ1 = (int)bReply[5];
 								this.iProgressValue = 17;
 								this.strContent = "读取区域组四Z2配置";
 								this.ReadCaseSet(13);
@@ -311,9 +311,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 17:
-							if (num == 13)
+							if (iAddress == 13)
 							{
-								this.psUpdate.caseset[3].bZ2 = (int)array[5];
+								this.psUpdate.caseset[3].bZ2 = (int)bReply[5];
 								this.iProgressValue = 18;
 								this.strContent = "读取区域组四Z3配置";
 								this.ReadCaseSet(14);
@@ -324,9 +324,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 18:
-							if (num == 14)
+							if (iAddress == 14)
 							{
-								this.psUpdate.caseset[3].bZ3 = (int)array[5];
+								this.psUpdate.caseset[3].bZ3 = (int)bReply[5];
 								this.iProgressValue = 19;
 								this.strContent = "读取区域组四Z4配置";
 								this.ReadCaseSet(15);
@@ -337,9 +337,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 19:
-							if (num == 15)
+							if (iAddress == 15)
 							{
-								this.psUpdate.caseset[3].bZ4 = (int)array[5];
+								this.psUpdate.caseset[3].bZ4 = (int)bReply[5];
 								// Group 4 is the last group whose values come from the 0 to 15
 								// address block. The next request skips to 19.
 								this.psUpdate.caseset[3].bEnabled = (this.psUpdate.caseset[3].bZ1 + this.psUpdate.caseset[3].bZ2 + this.psUpdate.caseset[3].bZ3 + this.psUpdate.caseset[3].bZ4 > 0);
@@ -359,9 +359,9 @@ namespace PRIVITIA
 						case 20:
 							// Like every step from 20 to 60, this step expects address = step - 1.
 							// Group 5's four zone values come from addresses 19 to 22.
-							if (num == 19)
+							if (iAddress == 19)
 							{
-								this.psUpdate.caseset[4].bZ1 = (int)array[5];
+								this.psUpdate.caseset[4].bZ1 = (int)bReply[5];
 								this.iProgressValue = 21;
 								this.strContent = "读取区域组五Z2配置";
 								this.ReadCaseSet(20);
@@ -372,9 +372,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 21:
-							if (num == 20)
+							if (iAddress == 20)
 							{
-								this.psUpdate.caseset[4].bZ2 = (int)array[5];
+								this.psUpdate.caseset[4].bZ2 = (int)bReply[5];
 								this.iProgressValue = 22;
 								this.strContent = "读取区域组五Z3配置";
 								this.ReadCaseSet(21);
@@ -385,9 +385,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 22:
-							if (num == 21)
+							if (iAddress == 21)
 							{
-								this.psUpdate.caseset[4].bZ3 = (int)array[5];
+								this.psUpdate.caseset[4].bZ3 = (int)bReply[5];
 								this.iProgressValue = 23;
 								this.strContent = "读取区域组五Z4配置";
 								this.ReadCaseSet(22);
@@ -398,9 +398,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 23:
-							if (num == 22)
+							if (iAddress == 22)
 							{
-								this.psUpdate.caseset[4].bZ4 = (int)array[5];
+								this.psUpdate.caseset[4].bZ4 = (int)bReply[5];
 								// Group 5's four values come from addresses 19 to 22, all read at
 								// steps where the address is step - 1.
 								this.psUpdate.caseset[4].bEnabled = (this.psUpdate.caseset[4].bZ1 + this.psUpdate.caseset[4].bZ2 + this.psUpdate.caseset[4].bZ3 + this.psUpdate.caseset[4].bZ4 > 0);
@@ -414,9 +414,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 24:
-							if (num == 23)
+							if (iAddress == 23)
 							{
-								this.psUpdate.caseset[5].bZ1 = (int)array[5];
+								this.psUpdate.caseset[5].bZ1 = (int)bReply[5];
 								this.iProgressValue = 25;
 								this.strContent = "读取区域组六Z2配置";
 								this.ReadCaseSet(24);
@@ -427,9 +427,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 25:
-							if (num == 24)
+							if (iAddress == 24)
 							{
-								this.psUpdate.caseset[5].bZ2 = (int)array[5];
+								this.psUpdate.caseset[5].bZ2 = (int)bReply[5];
 								this.iProgressValue = 26;
 								this.strContent = "读取区域组六Z3配置";
 								this.ReadCaseSet(25);
@@ -440,9 +440,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 26:
-							if (num == 25)
+							if (iAddress == 25)
 							{
-								this.psUpdate.caseset[5].bZ3 = (int)array[5];
+								this.psUpdate.caseset[5].bZ3 = (int)bReply[5];
 								this.iProgressValue = 27;
 								this.strContent = "读取区域组六Z4配置";
 								this.ReadCaseSet(26);
@@ -453,9 +453,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 27:
-							if (num == 26)
+							if (iAddress == 26)
 							{
-								this.psUpdate.caseset[5].bZ4 = (int)array[5];
+								this.psUpdate.caseset[5].bZ4 = (int)bReply[5];
 								this.psUpdate.caseset[5].bEnabled = (this.psUpdate.caseset[5].bZ1 + this.psUpdate.caseset[5].bZ2 + this.psUpdate.caseset[5].bZ3 + this.psUpdate.caseset[5].bZ4 > 0);
 								this.iProgressValue = 28;
 								this.strContent = "读取区域组七Z1配置";
@@ -467,9 +467,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 28:
-							if (num == 27)
+							if (iAddress == 27)
 							{
-								this.psUpdate.caseset[6].bZ1 = (int)array[5];
+								this.psUpdate.caseset[6].bZ1 = (int)bReply[5];
 								this.iProgressValue = 29;
 								this.strContent = "读取区域组七Z2配置";
 								this.ReadCaseSet(28);
@@ -480,9 +480,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 29:
-							if (num == 28)
+							if (iAddress == 28)
 							{
-								this.psUpdate.caseset[6].bZ2 = (int)array[5];
+								this.psUpdate.caseset[6].bZ2 = (int)bReply[5];
 								this.iProgressValue = 30;
 								this.strContent = "读取区域组七Z3配置";
 								this.ReadCaseSet(29);
@@ -493,9 +493,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 30:
-							if (num == 29)
+							if (iAddress == 29)
 							{
-								this.psUpdate.caseset[6].bZ3 = (int)array[5];
+								this.psUpdate.caseset[6].bZ3 = (int)bReply[5];
 								this.iProgressValue = 31;
 								this.strContent = "读取区域组七Z4配置";
 								this.ReadCaseSet(30);
@@ -506,9 +506,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 31:
-							if (num == 30)
+							if (iAddress == 30)
 							{
-								this.psUpdate.caseset[6].bZ4 = (int)array[5];
+								this.psUpdate.caseset[6].bZ4 = (int)bReply[5];
 								this.psUpdate.caseset[6].bEnabled = (this.psUpdate.caseset[6].bZ1 + this.psUpdate.caseset[6].bZ2 + this.psUpdate.caseset[6].bZ3 + this.psUpdate.caseset[6].bZ4 > 0);
 								this.iProgressValue = 32;
 								this.strContent = "读取区域组八Z1配置";
@@ -520,9 +520,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 32:
-							if (num == 31)
+							if (iAddress == 31)
 							{
-								this.psUpdate.caseset[7].bZ1 = (int)array[5];
+								this.psUpdate.caseset[7].bZ1 = (int)bReply[5];
 								this.iProgressValue = 33;
 								this.strContent = "读取区域组八Z2配置";
 								this.ReadCaseSet(32);
@@ -533,9 +533,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 33:
-							if (num == 32)
+							if (iAddress == 32)
 							{
-								this.psUpdate.caseset[7].bZ2 = (int)array[5];
+								this.psUpdate.caseset[7].bZ2 = (int)bReply[5];
 								this.iProgressValue = 34;
 								this.strContent = "读取区域组八Z3配置";
 								this.ReadCaseSet(33);
@@ -546,9 +546,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 34:
-							if (num == 33)
+							if (iAddress == 33)
 							{
-								this.psUpdate.caseset[7].bZ3 = (int)array[5];
+								this.psUpdate.caseset[7].bZ3 = (int)bReply[5];
 								this.iProgressValue = 35;
 								this.strContent = "读取区域组八Z4配置";
 								this.ReadCaseSet(34);
@@ -559,9 +559,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 35:
-							if (num == 34)
+							if (iAddress == 34)
 							{
-								this.psUpdate.caseset[7].bZ4 = (int)array[5];
+								this.psUpdate.caseset[7].bZ4 = (int)bReply[5];
 								this.psUpdate.caseset[7].bEnabled = (this.psUpdate.caseset[7].bZ1 + this.psUpdate.caseset[7].bZ2 + this.psUpdate.caseset[7].bZ3 + this.psUpdate.caseset[7].bZ4 > 0);
 								this.iProgressValue = 36;
 								this.strContent = "读取区域组九Z1配置";
@@ -573,9 +573,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 36:
-							if (num == 35)
+							if (iAddress == 35)
 							{
-								this.psUpdate.caseset[8].bZ1 = (int)array[5];
+								this.psUpdate.caseset[8].bZ1 = (int)bReply[5];
 								this.iProgressValue = 37;
 								this.strContent = "读取区域组九Z2配置";
 								this.ReadCaseSet(36);
@@ -586,9 +586,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 37:
-							if (num == 36)
+							if (iAddress == 36)
 							{
-								this.psUpdate.caseset[8].bZ2 = (int)array[5];
+								this.psUpdate.caseset[8].bZ2 = (int)bReply[5];
 								this.iProgressValue = 38;
 								this.strContent = "读取区域组九Z3配置";
 								this.ReadCaseSet(37);
@@ -599,9 +599,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 38:
-							if (num == 37)
+							if (iAddress == 37)
 							{
-								this.psUpdate.caseset[8].bZ3 = (int)array[5];
+								this.psUpdate.caseset[8].bZ3 = (int)bReply[5];
 								this.iProgressValue = 39;
 								this.strContent = "读取区域组九Z4配置";
 								this.ReadCaseSet(38);
@@ -612,9 +612,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 39:
-							if (num == 38)
+							if (iAddress == 38)
 							{
-								this.psUpdate.caseset[8].bZ4 = (int)array[5];
+								this.psUpdate.caseset[8].bZ4 = (int)bReply[5];
 								this.psUpdate.caseset[8].bEnabled = (this.psUpdate.caseset[8].bZ1 + this.psUpdate.caseset[8].bZ2 + this.psUpdate.caseset[8].bZ3 + this.psUpdate.caseset[8].bZ4 > 0);
 								this.iProgressValue = 40;
 								this.strContent = "读取区域组十Z1配置";
@@ -626,9 +626,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 40:
-							if (num == 39)
+							if (iAddress == 39)
 							{
-								this.psUpdate.caseset[9].bZ1 = (int)array[5];
+								this.psUpdate.caseset[9].bZ1 = (int)bReply[5];
 								this.iProgressValue = 41;
 								this.strContent = "读取区域组十Z2配置";
 								this.ReadCaseSet(40);
@@ -639,9 +639,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 41:
-							if (num == 40)
+							if (iAddress == 40)
 							{
-								this.psUpdate.caseset[9].bZ2 = (int)array[5];
+								this.psUpdate.caseset[9].bZ2 = (int)bReply[5];
 								this.iProgressValue = 42;
 								this.strContent = "读取区域组十Z3配置";
 								this.ReadCaseSet(41);
@@ -652,9 +652,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 42:
-							if (num == 41)
+							if (iAddress == 41)
 							{
-								this.psUpdate.caseset[9].bZ3 = (int)array[5];
+								this.psUpdate.caseset[9].bZ3 = (int)bReply[5];
 								this.iProgressValue = 43;
 								this.strContent = "读取区域组十Z4配置";
 								this.ReadCaseSet(42);
@@ -665,9 +665,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 43:
-							if (num == 42)
+							if (iAddress == 42)
 							{
-								this.psUpdate.caseset[9].bZ4 = (int)array[5];
+								this.psUpdate.caseset[9].bZ4 = (int)bReply[5];
 								this.psUpdate.caseset[9].bEnabled = (this.psUpdate.caseset[9].bZ1 + this.psUpdate.caseset[9].bZ2 + this.psUpdate.caseset[9].bZ3 + this.psUpdate.caseset[9].bZ4 > 0);
 								this.iProgressValue = 44;
 								this.strContent = "读取区域组十一Z1配置";
@@ -679,9 +679,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 44:
-							if (num == 43)
+							if (iAddress == 43)
 							{
-								this.psUpdate.caseset[10].bZ1 = (int)array[5];
+								this.psUpdate.caseset[10].bZ1 = (int)bReply[5];
 								this.iProgressValue = 45;
 								this.strContent = "读取区域组十一Z2配置";
 								this.ReadCaseSet(44);
@@ -692,9 +692,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 45:
-							if (num == 44)
+							if (iAddress == 44)
 							{
-								this.psUpdate.caseset[10].bZ2 = (int)array[5];
+								this.psUpdate.caseset[10].bZ2 = (int)bReply[5];
 								this.iProgressValue = 46;
 								this.strContent = "读取区域组十一Z3配置";
 								this.ReadCaseSet(45);
@@ -705,9 +705,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 46:
-							if (num == 45)
+							if (iAddress == 45)
 							{
-								this.psUpdate.caseset[10].bZ3 = (int)array[5];
+								this.psUpdate.caseset[10].bZ3 = (int)bReply[5];
 								this.iProgressValue = 47;
 								this.strContent = "读取区域组十一Z4配置";
 								this.ReadCaseSet(46);
@@ -718,9 +718,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 47:
-							if (num == 46)
+							if (iAddress == 46)
 							{
-								this.psUpdate.caseset[10].bZ4 = (int)array[5];
+								this.psUpdate.caseset[10].bZ4 = (int)bReply[5];
 								this.psUpdate.caseset[10].bEnabled = (this.psUpdate.caseset[10].bZ1 + this.psUpdate.caseset[10].bZ2 + this.psUpdate.caseset[10].bZ3 + this.psUpdate.caseset[10].bZ4 > 0);
 								this.iProgressValue = 48;
 								this.strContent = "读取区域组十二Z1配置";
@@ -732,9 +732,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 48:
-							if (num == 47)
+							if (iAddress == 47)
 							{
-								this.psUpdate.caseset[11].bZ1 = (int)array[5];
+								this.psUpdate.caseset[11].bZ1 = (int)bReply[5];
 								this.iProgressValue = 49;
 								this.strContent = "读取区域组十二Z2配置";
 								this.ReadCaseSet(48);
@@ -745,9 +745,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 49:
-							if (num == 48)
+							if (iAddress == 48)
 							{
-								this.psUpdate.caseset[11].bZ2 = (int)array[5];
+								this.psUpdate.caseset[11].bZ2 = (int)bReply[5];
 								this.iProgressValue = 50;
 								this.strContent = "读取区域组十二Z3配置";
 								this.ReadCaseSet(49);
@@ -758,9 +758,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 50:
-							if (num == 49)
+							if (iAddress == 49)
 							{
-								this.psUpdate.caseset[11].bZ3 = (int)array[5];
+								this.psUpdate.caseset[11].bZ3 = (int)bReply[5];
 								this.iProgressValue = 51;
 								this.strContent = "读取区域组十二Z4配置";
 								this.ReadCaseSet(50);
@@ -771,9 +771,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 51:
-							if (num == 50)
+							if (iAddress == 50)
 							{
-								this.psUpdate.caseset[11].bZ4 = (int)array[5];
+								this.psUpdate.caseset[11].bZ4 = (int)bReply[5];
 								this.psUpdate.caseset[11].bEnabled = (this.psUpdate.caseset[11].bZ1 + this.psUpdate.caseset[11].bZ2 + this.psUpdate.caseset[11].bZ3 + this.psUpdate.caseset[11].bZ4 > 0);
 								this.iProgressValue = 52;
 								this.strContent = "读取区域组十三Z1配置";
@@ -785,9 +785,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 52:
-							if (num == 51)
+							if (iAddress == 51)
 							{
-								this.psUpdate.caseset[12].bZ1 = (int)array[5];
+								this.psUpdate.caseset[12].bZ1 = (int)bReply[5];
 								this.iProgressValue = 53;
 								this.strContent = "读取区域组十三Z2配置";
 								this.ReadCaseSet(52);
@@ -798,9 +798,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 53:
-							if (num == 52)
+							if (iAddress == 52)
 							{
-								this.psUpdate.caseset[12].bZ2 = (int)array[5];
+								this.psUpdate.caseset[12].bZ2 = (int)bReply[5];
 								this.iProgressValue = 54;
 								this.strContent = "读取区域组十三Z3配置";
 								this.ReadCaseSet(53);
@@ -811,9 +811,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 54:
-							if (num == 53)
+							if (iAddress == 53)
 							{
-								this.psUpdate.caseset[12].bZ3 = (int)array[5];
+								this.psUpdate.caseset[12].bZ3 = (int)bReply[5];
 								this.iProgressValue = 55;
 								this.strContent = "读取区域组十三Z4配置";
 								this.ReadCaseSet(54);
@@ -824,9 +824,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 55:
-							if (num == 54)
+							if (iAddress == 54)
 							{
-								this.psUpdate.caseset[12].bZ4 = (int)array[5];
+								this.psUpdate.caseset[12].bZ4 = (int)bReply[5];
 								this.psUpdate.caseset[12].bEnabled = (this.psUpdate.caseset[12].bZ1 + this.psUpdate.caseset[12].bZ2 + this.psUpdate.caseset[12].bZ3 + this.psUpdate.caseset[12].bZ4 > 0);
 								this.iProgressValue = 56;
 								this.strContent = "读取区域组十四Z1配置";
@@ -838,9 +838,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 56:
-							if (num == 55)
+							if (iAddress == 55)
 							{
-								this.psUpdate.caseset[13].bZ1 = (int)array[5];
+								this.psUpdate.caseset[13].bZ1 = (int)bReply[5];
 								this.iProgressValue = 57;
 								this.strContent = "读取区域组十四Z2配置";
 								this.ReadCaseSet(56);
@@ -851,9 +851,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 57:
-							if (num == 56)
+							if (iAddress == 56)
 							{
-								this.psUpdate.caseset[13].bZ2 = (int)array[5];
+								this.psUpdate.caseset[13].bZ2 = (int)bReply[5];
 								this.iProgressValue = 58;
 								this.strContent = "读取区域组十四Z3配置";
 								this.ReadCaseSet(57);
@@ -864,9 +864,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 58:
-							if (num == 57)
+							if (iAddress == 57)
 							{
-								this.psUpdate.caseset[13].bZ3 = (int)array[5];
+								this.psUpdate.caseset[13].bZ3 = (int)bReply[5];
 								this.iProgressValue = 59;
 								this.strContent = "读取区域组十四Z4配置";
 								this.ReadCaseSet(58);
@@ -877,9 +877,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 59:
-							if (num == 58)
+							if (iAddress == 58)
 							{
-								this.psUpdate.caseset[13].bZ4 = (int)array[5];
+								this.psUpdate.caseset[13].bZ4 = (int)bReply[5];
 								this.psUpdate.caseset[13].bEnabled = (this.psUpdate.caseset[13].bZ1 + this.psUpdate.caseset[13].bZ2 + this.psUpdate.caseset[13].bZ3 + this.psUpdate.caseset[13].bZ4 > 0);
 								this.iProgressValue = 60;
 								this.strContent = "读取区域组十五Z1配置";
@@ -891,9 +891,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 60:
-							if (num == 59)
+							if (iAddress == 59)
 							{
-								this.psUpdate.caseset[14].bZ1 = (int)array[5];
+								this.psUpdate.caseset[14].bZ1 = (int)bReply[5];
 								this.iProgressValue = 61;
 								this.strContent = "读取区域组十五Z2配置";
 								// The next request goes to address 61, not 60, so address 60 is
@@ -911,9 +911,9 @@ namespace PRIVITIA
 							// From this step to step 67 the expected address equals the step
 							// number. This follows from the jump over address 60 in the step
 							// before.
-							if (num == 61)
+							if (iAddress == 61)
 							{
-								this.psUpdate.caseset[14].bZ2 = (int)array[5];
+								this.psUpdate.caseset[14].bZ2 = (int)bReply[5];
 								this.iProgressValue = 62;
 								this.strContent = "读取区域组十五Z3配置";
 								this.ReadCaseSet(62);
@@ -924,9 +924,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 62:
-							if (num == 62)
+							if (iAddress == 62)
 							{
-								this.psUpdate.caseset[14].bZ3 = (int)array[5];
+								this.psUpdate.caseset[14].bZ3 = (int)bReply[5];
 								this.iProgressValue = 63;
 								this.strContent = "读取区域组十五Z4配置";
 								this.ReadCaseSet(63);
@@ -937,9 +937,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 63:
-							if (num == 63)
+							if (iAddress == 63)
 							{
-								this.psUpdate.caseset[14].bZ4 = (int)array[5];
+								this.psUpdate.caseset[14].bZ4 = (int)bReply[5];
 								// Group 15's values come from addresses 59, 61, 62 and 63, so its
 								// Z1 and Z2 are not adjacent.
 								this.psUpdate.caseset[14].bEnabled = (this.psUpdate.caseset[14].bZ1 + this.psUpdate.caseset[14].bZ2 + this.psUpdate.caseset[14].bZ3 + this.psUpdate.caseset[14].bZ4 > 0);
@@ -953,9 +953,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 64:
-							if (num == 64)
+							if (iAddress == 64)
 							{
-								this.psUpdate.caseset[15].bZ1 = (int)array[5];
+								this.psUpdate.caseset[15].bZ1 = (int)bReply[5];
 								this.iProgressValue = 65;
 								this.strContent = "读取区域组十六Z2配置";
 								this.ReadCaseSet(65);
@@ -966,9 +966,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 65:
-							if (num == 65)
+							if (iAddress == 65)
 							{
-								this.psUpdate.caseset[15].bZ2 = (int)array[5];
+								this.psUpdate.caseset[15].bZ2 = (int)bReply[5];
 								this.iProgressValue = 66;
 								this.strContent = "读取区域组十六Z3配置";
 								this.ReadCaseSet(66);
@@ -979,9 +979,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 66:
-							if (num == 66)
+							if (iAddress == 66)
 							{
-								this.psUpdate.caseset[15].bZ3 = (int)array[5];
+								this.psUpdate.caseset[15].bZ3 = (int)bReply[5];
 								this.iProgressValue = 67;
 								this.strContent = "读取区域组十六Z4配置";
 								this.ReadCaseSet(67);
@@ -992,9 +992,9 @@ namespace PRIVITIA
 							}
 							break;
 						case 67:
-							if (num == 67)
+							if (iAddress == 67)
 							{
-								this.psUpdate.caseset[15].bZ4 = (int)array[5];
+								this.psUpdate.caseset[15].bZ4 = (int)bReply[5];
 								// Group 16's enabled flag must be set before the scan below, which
 								// reads all sixteen flags.
 								this.psUpdate.caseset[15].bEnabled = (this.psUpdate.caseset[15].bZ1 + this.psUpdate.caseset[15].bZ2 + this.psUpdate.caseset[15].bZ3 + this.psUpdate.caseset[15].bZ4 > 0);
@@ -1137,7 +1137,7 @@ namespace PRIVITIA
 						this.serialPort1.Write(this.bsnd, 0, this.iSendBytesCount);
 					}
 				}
-				else if (this.CheckData(array))
+				else if (this.CheckData(bReply))
 				{
 					// This phase does not check the address. A reply is matched only by the code
 					// in byte 1, so a valid reply carrying another code just triggers a new
@@ -1148,13 +1148,13 @@ namespace PRIVITIA
 						// Group 1's boundary replies carry 23, 24 and 25 in byte 1, in step order.
 						// Every group uses its own three codes, so a reply meant for another group
 						// or boundary is never stored here.
-						if (array[1] == 23)
+						if (bReply[1] == 23)
 						{
 							// The parsed boundary goes into the working array first and is then
 							// copied whole into the matching pfAll array at index 0. CopyTo throws
 							// if the pfAll array is shorter, and the catch at the end then ends
 							// the read as failed.
-							this.serialPortGetProtectBoundary(array, this.fs1.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs1.pfProtectZone1);
 							this.fs1.pfProtectZone1.CopyTo(this.fs1.pfAllProtectZone1, 0);
 							// Group 1 moves through steps 68, 69 and 70, one step per boundary.
 							// The same three-step pattern repeats for each later group.
@@ -1171,9 +1171,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 69:
-						if (array[1] == 24)
+						if (bReply[1] == 24)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs1.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs1.pfProtectZone2);
 							this.fs1.pfProtectZone2.CopyTo(this.fs1.pfAllProtectZone2, 0);
 							this.iProgressValue = 70;
 							this.strContent = "读取区域组一告警区2边界";
@@ -1185,9 +1185,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 70:
-						if (array[1] == 25)
+						if (bReply[1] == 25)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs1.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs1.pfProtectZone3);
 							this.fs1.pfProtectZone3.CopyTo(this.fs1.pfAllProtectZone3, 0);
 							// After group 1's last boundary, only caseset[1] to caseset[15]
 							// (groups 2 to 16) are scanned. Each later third-boundary step starts
@@ -1303,9 +1303,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 71:
-						if (array[1] == 39)
+						if (bReply[1] == 39)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs2.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs2.pfProtectZone1);
 							this.fs2.pfProtectZone1.CopyTo(this.fs2.pfAllProtectZone1, 0);
 							this.iProgressValue = 72;
 							this.strContent = "读取区域组二告警区1边界";
@@ -1317,9 +1317,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 72:
-						if (array[1] == 40)
+						if (bReply[1] == 40)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs2.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs2.pfProtectZone2);
 							this.fs2.pfProtectZone2.CopyTo(this.fs2.pfAllProtectZone2, 0);
 							this.iProgressValue = 73;
 							this.strContent = "读取区域组二告警区2边界";
@@ -1331,9 +1331,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 73:
-						if (array[1] == 41)
+						if (bReply[1] == 41)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs2.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs2.pfProtectZone3);
 							this.fs2.pfProtectZone3.CopyTo(this.fs2.pfAllProtectZone3, 0);
 							// Groups 1 and 2 are done, so the scan starts at caseset[2], which is
 							// group 3. caseset index k always stands for group k + 1.
@@ -1436,9 +1436,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 74:
-						if (array[1] == 55)
+						if (bReply[1] == 55)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs3.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs3.pfProtectZone1);
 							this.fs3.pfProtectZone1.CopyTo(this.fs3.pfAllProtectZone1, 0);
 							this.iProgressValue = 75;
 							this.strContent = "读取区域组三告警区1边界";
@@ -1450,9 +1450,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 75:
-						if (array[1] == 56)
+						if (bReply[1] == 56)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs3.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs3.pfProtectZone2);
 							this.fs3.pfProtectZone2.CopyTo(this.fs3.pfAllProtectZone2, 0);
 							this.iProgressValue = 76;
 							this.strContent = "读取区域组三告警区2边界";
@@ -1464,9 +1464,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 76:
-						if (array[1] == 57)
+						if (bReply[1] == 57)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs3.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs3.pfProtectZone3);
 							this.fs3.pfProtectZone3.CopyTo(this.fs3.pfAllProtectZone3, 0);
 							// The scan starts at caseset[3], which is group 4. Earlier groups are
 							// finished or were skipped as disabled.
@@ -1563,9 +1563,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 77:
-						if (array[1] == 71)
+						if (bReply[1] == 71)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs4.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs4.pfProtectZone1);
 							this.fs4.pfProtectZone1.CopyTo(this.fs4.pfAllProtectZone1, 0);
 							this.iProgressValue = 78;
 							this.strContent = "读取区域组四告警区1边界";
@@ -1577,9 +1577,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 78:
-						if (array[1] == 72)
+						if (bReply[1] == 72)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs4.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs4.pfProtectZone2);
 							this.fs4.pfProtectZone2.CopyTo(this.fs4.pfAllProtectZone2, 0);
 							this.iProgressValue = 79;
 							this.strContent = "读取区域组四告警区2边界";
@@ -1591,9 +1591,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 79:
-						if (array[1] == 73)
+						if (bReply[1] == 73)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs4.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs4.pfProtectZone3);
 							this.fs4.pfProtectZone3.CopyTo(this.fs4.pfAllProtectZone3, 0);
 							if (!this.psUpdate.caseset[4].bEnabled && !this.psUpdate.caseset[5].bEnabled && !this.psUpdate.caseset[6].bEnabled && !this.psUpdate.caseset[7].bEnabled && !this.psUpdate.caseset[8].bEnabled && !this.psUpdate.caseset[9].bEnabled && !this.psUpdate.caseset[10].bEnabled && !this.psUpdate.caseset[11].bEnabled && !this.psUpdate.caseset[12].bEnabled && !this.psUpdate.caseset[13].bEnabled && !this.psUpdate.caseset[14].bEnabled && !this.psUpdate.caseset[15].bEnabled)
 							{
@@ -1682,9 +1682,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 80:
-						if (array[1] == 87)
+						if (bReply[1] == 87)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs5.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs5.pfProtectZone1);
 							this.fs5.pfProtectZone1.CopyTo(this.fs5.pfAllProtectZone1, 0);
 							this.iProgressValue = 81;
 							this.strContent = "读取区域组五告警区1边界";
@@ -1696,9 +1696,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 81:
-						if (array[1] == 88)
+						if (bReply[1] == 88)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs5.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs5.pfProtectZone2);
 							this.fs5.pfProtectZone2.CopyTo(this.fs5.pfAllProtectZone2, 0);
 							this.iProgressValue = 82;
 							this.strContent = "读取区域组五告警区2边界";
@@ -1710,9 +1710,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 82:
-						if (array[1] == 89)
+						if (bReply[1] == 89)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs5.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs5.pfProtectZone3);
 							this.fs5.pfProtectZone3.CopyTo(this.fs5.pfAllProtectZone3, 0);
 							if (!this.psUpdate.caseset[5].bEnabled && !this.psUpdate.caseset[6].bEnabled && !this.psUpdate.caseset[7].bEnabled && !this.psUpdate.caseset[8].bEnabled && !this.psUpdate.caseset[9].bEnabled && !this.psUpdate.caseset[10].bEnabled && !this.psUpdate.caseset[11].bEnabled && !this.psUpdate.caseset[12].bEnabled && !this.psUpdate.caseset[13].bEnabled && !this.psUpdate.caseset[14].bEnabled && !this.psUpdate.caseset[15].bEnabled)
 							{
@@ -1795,9 +1795,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 83:
-						if (array[1] == 103)
+						if (bReply[1] == 103)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs6.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs6.pfProtectZone1);
 							this.fs6.pfProtectZone1.CopyTo(this.fs6.pfAllProtectZone1, 0);
 							this.iProgressValue = 84;
 							this.strContent = "读取区域组六告警区1边界";
@@ -1809,9 +1809,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 84:
-						if (array[1] == 104)
+						if (bReply[1] == 104)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs6.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs6.pfProtectZone2);
 							this.fs6.pfProtectZone2.CopyTo(this.fs6.pfAllProtectZone2, 0);
 							this.iProgressValue = 85;
 							this.strContent = "读取区域组六告警区2边界";
@@ -1823,9 +1823,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 85:
-						if (array[1] == 105)
+						if (bReply[1] == 105)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs6.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs6.pfProtectZone3);
 							this.fs6.pfProtectZone3.CopyTo(this.fs6.pfAllProtectZone3, 0);
 							if (!this.psUpdate.caseset[6].bEnabled && !this.psUpdate.caseset[7].bEnabled && !this.psUpdate.caseset[8].bEnabled && !this.psUpdate.caseset[9].bEnabled && !this.psUpdate.caseset[10].bEnabled && !this.psUpdate.caseset[11].bEnabled && !this.psUpdate.caseset[12].bEnabled && !this.psUpdate.caseset[13].bEnabled && !this.psUpdate.caseset[14].bEnabled && !this.psUpdate.caseset[15].bEnabled)
 							{
@@ -1902,9 +1902,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 86:
-						if (array[1] == 118)
+						if (bReply[1] == 118)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs7.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs7.pfProtectZone1);
 							this.fs7.pfProtectZone1.CopyTo(this.fs7.pfAllProtectZone1, 0);
 							this.iProgressValue = 87;
 							this.strContent = "读取区域组七告警区1边界";
@@ -1916,9 +1916,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 87:
-						if (array[1] == 120)
+						if (bReply[1] == 120)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs7.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs7.pfProtectZone2);
 							this.fs7.pfProtectZone2.CopyTo(this.fs7.pfAllProtectZone2, 0);
 							this.iProgressValue = 88;
 							this.strContent = "读取区域组七告警区2边界";
@@ -1930,9 +1930,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 88:
-						if (array[1] == 121)
+						if (bReply[1] == 121)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs7.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs7.pfProtectZone3);
 							this.fs7.pfProtectZone3.CopyTo(this.fs7.pfAllProtectZone3, 0);
 							if (!this.psUpdate.caseset[7].bEnabled && !this.psUpdate.caseset[8].bEnabled && !this.psUpdate.caseset[9].bEnabled && !this.psUpdate.caseset[10].bEnabled && !this.psUpdate.caseset[11].bEnabled && !this.psUpdate.caseset[12].bEnabled && !this.psUpdate.caseset[13].bEnabled && !this.psUpdate.caseset[14].bEnabled && !this.psUpdate.caseset[15].bEnabled)
 							{
@@ -2003,9 +2003,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 89:
-						if (array[1] == 135)
+						if (bReply[1] == 135)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs8.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs8.pfProtectZone1);
 							this.fs8.pfProtectZone1.CopyTo(this.fs8.pfAllProtectZone1, 0);
 							this.iProgressValue = 90;
 							this.strContent = "读取区域组八告警区1边界";
@@ -2017,9 +2017,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 90:
-						if (array[1] == 136)
+						if (bReply[1] == 136)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs8.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs8.pfProtectZone2);
 							this.fs8.pfProtectZone2.CopyTo(this.fs8.pfAllProtectZone2, 0);
 							this.iProgressValue = 91;
 							this.strContent = "读取区域组八告警区2边界";
@@ -2031,9 +2031,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 91:
-						if (array[1] == 137)
+						if (bReply[1] == 137)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs8.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs8.pfProtectZone3);
 							this.fs8.pfProtectZone3.CopyTo(this.fs8.pfAllProtectZone3, 0);
 							if (!this.psUpdate.caseset[8].bEnabled && !this.psUpdate.caseset[9].bEnabled && !this.psUpdate.caseset[10].bEnabled && !this.psUpdate.caseset[11].bEnabled && !this.psUpdate.caseset[12].bEnabled && !this.psUpdate.caseset[13].bEnabled && !this.psUpdate.caseset[14].bEnabled && !this.psUpdate.caseset[15].bEnabled)
 							{
@@ -2098,9 +2098,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 92:
-						if (array[1] == 151)
+						if (bReply[1] == 151)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs9.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs9.pfProtectZone1);
 							this.fs9.pfProtectZone1.CopyTo(this.fs9.pfAllProtectZone1, 0);
 							this.iProgressValue = 93;
 							this.strContent = "读取区域组九告警区1边界";
@@ -2112,9 +2112,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 93:
-						if (array[1] == 152)
+						if (bReply[1] == 152)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs9.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs9.pfProtectZone2);
 							this.fs9.pfProtectZone2.CopyTo(this.fs9.pfAllProtectZone2, 0);
 							this.iProgressValue = 94;
 							this.strContent = "读取区域组九告警区2边界";
@@ -2126,9 +2126,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 94:
-						if (array[1] == 153)
+						if (bReply[1] == 153)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs9.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs9.pfProtectZone3);
 							this.fs9.pfProtectZone3.CopyTo(this.fs9.pfAllProtectZone3, 0);
 							// Only groups 10 to 16 remain to be checked after group 9's last
 							// boundary.
@@ -2189,9 +2189,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 95:
-						if (array[1] == 147)
+						if (bReply[1] == 147)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs10.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs10.pfProtectZone1);
 							this.fs10.pfProtectZone1.CopyTo(this.fs10.pfAllProtectZone1, 0);
 							this.iProgressValue = 96;
 							this.strContent = "读取区域组十告警区1边界";
@@ -2203,9 +2203,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 96:
-						if (array[1] == 148)
+						if (bReply[1] == 148)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs10.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs10.pfProtectZone2);
 							this.fs10.pfProtectZone2.CopyTo(this.fs10.pfAllProtectZone2, 0);
 							this.iProgressValue = 97;
 							this.strContent = "读取区域组十告警区2边界";
@@ -2217,9 +2217,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 97:
-						if (array[1] == 150)
+						if (bReply[1] == 150)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs10.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs10.pfProtectZone3);
 							this.fs10.pfProtectZone3.CopyTo(this.fs10.pfAllProtectZone3, 0);
 							if (!this.psUpdate.caseset[10].bEnabled && !this.psUpdate.caseset[11].bEnabled && !this.psUpdate.caseset[12].bEnabled && !this.psUpdate.caseset[13].bEnabled && !this.psUpdate.caseset[14].bEnabled && !this.psUpdate.caseset[15].bEnabled)
 							{
@@ -2272,9 +2272,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 98:
-						if (array[1] == 183)
+						if (bReply[1] == 183)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs11.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs11.pfProtectZone1);
 							this.fs11.pfProtectZone1.CopyTo(this.fs11.pfAllProtectZone1, 0);
 							this.iProgressValue = 99;
 							this.strContent = "读取区域组十一告警区1边界";
@@ -2286,9 +2286,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 99:
-						if (array[1] == 184)
+						if (bReply[1] == 184)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs11.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs11.pfProtectZone2);
 							this.fs11.pfProtectZone2.CopyTo(this.fs11.pfAllProtectZone2, 0);
 							this.iProgressValue = 100;
 							this.strContent = "读取区域组十一告警区2边界";
@@ -2300,9 +2300,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 100:
-						if (array[1] == 185)
+						if (bReply[1] == 185)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs11.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs11.pfProtectZone3);
 							this.fs11.pfProtectZone3.CopyTo(this.fs11.pfAllProtectZone3, 0);
 							if (!this.psUpdate.caseset[11].bEnabled && !this.psUpdate.caseset[12].bEnabled && !this.psUpdate.caseset[13].bEnabled && !this.psUpdate.caseset[14].bEnabled && !this.psUpdate.caseset[15].bEnabled)
 							{
@@ -2349,9 +2349,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 101:
-						if (array[1] == 199)
+						if (bReply[1] == 199)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs12.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs12.pfProtectZone1);
 							this.fs12.pfProtectZone1.CopyTo(this.fs12.pfAllProtectZone1, 0);
 							this.iProgressValue = 102;
 							this.strContent = "读取区域组十二告警区1边界";
@@ -2363,9 +2363,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 102:
-						if (array[1] == 200)
+						if (bReply[1] == 200)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs12.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs12.pfProtectZone2);
 							this.fs12.pfProtectZone2.CopyTo(this.fs12.pfAllProtectZone2, 0);
 							this.iProgressValue = 103;
 							this.strContent = "读取区域组十二告警区2边界";
@@ -2377,9 +2377,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 103:
-						if (array[1] == 201)
+						if (bReply[1] == 201)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs12.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs12.pfProtectZone3);
 							this.fs12.pfProtectZone3.CopyTo(this.fs12.pfAllProtectZone3, 0);
 							// Only groups 13 to 16 remain to be checked after group 12's last
 							// boundary.
@@ -2422,9 +2422,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 104:
-						if (array[1] == 215)
+						if (bReply[1] == 215)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs13.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs13.pfProtectZone1);
 							this.fs13.pfProtectZone1.CopyTo(this.fs13.pfAllProtectZone1, 0);
 							this.iProgressValue = 105;
 							this.strContent = "读取区域组十三告警区1边界";
@@ -2436,9 +2436,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 105:
-						if (array[1] == 216)
+						if (bReply[1] == 216)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs13.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs13.pfProtectZone2);
 							this.fs13.pfProtectZone2.CopyTo(this.fs13.pfAllProtectZone2, 0);
 							this.iProgressValue = 106;
 							this.strContent = "读取区域组十三告警区2边界";
@@ -2450,9 +2450,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 106:
-						if (array[1] == 217)
+						if (bReply[1] == 217)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs13.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs13.pfProtectZone3);
 							this.fs13.pfProtectZone3.CopyTo(this.fs13.pfAllProtectZone3, 0);
 							if (!this.psUpdate.caseset[13].bEnabled && !this.psUpdate.caseset[14].bEnabled && !this.psUpdate.caseset[15].bEnabled)
 							{
@@ -2487,9 +2487,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 107:
-						if (array[1] == 231)
+						if (bReply[1] == 231)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs14.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs14.pfProtectZone1);
 							this.fs14.pfProtectZone1.CopyTo(this.fs14.pfAllProtectZone1, 0);
 							this.iProgressValue = 108;
 							this.strContent = "读取区域组十四告警区1边界";
@@ -2501,9 +2501,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 108:
-						if (array[1] == 232)
+						if (bReply[1] == 232)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs14.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs14.pfProtectZone2);
 							this.fs14.pfProtectZone2.CopyTo(this.fs14.pfAllProtectZone2, 0);
 							this.iProgressValue = 109;
 							this.strContent = "读取区域组十四告警区2边界";
@@ -2515,9 +2515,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 109:
-						if (array[1] == 233)
+						if (bReply[1] == 233)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs14.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs14.pfProtectZone3);
 							this.fs14.pfProtectZone3.CopyTo(this.fs14.pfAllProtectZone3, 0);
 							// Only groups 15 and 16 can still be pending at this point.
 							if (!this.psUpdate.caseset[14].bEnabled && !this.psUpdate.caseset[15].bEnabled)
@@ -2547,9 +2547,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 110:
-						if (array[1] == 247)
+						if (bReply[1] == 247)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs15.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs15.pfProtectZone1);
 							this.fs15.pfProtectZone1.CopyTo(this.fs15.pfAllProtectZone1, 0);
 							this.iProgressValue = 111;
 							this.strContent = "读取区域组十五告警区1边界";
@@ -2561,9 +2561,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 111:
-						if (array[1] == 248)
+						if (bReply[1] == 248)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs15.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs15.pfProtectZone2);
 							this.fs15.pfProtectZone2.CopyTo(this.fs15.pfAllProtectZone2, 0);
 							this.iProgressValue = 112;
 							this.strContent = "读取区域组十五告警区2边界";
@@ -2575,9 +2575,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 112:
-						if (array[1] == 249)
+						if (bReply[1] == 249)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs15.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs15.pfProtectZone3);
 							this.fs15.pfProtectZone3.CopyTo(this.fs15.pfAllProtectZone3, 0);
 							// Group 15 is finished, so group 16 is the only group still to check.
 							// A plain else is enough here.
@@ -2607,9 +2607,9 @@ namespace PRIVITIA
 						// Group 16's boundary replies carry 7, 8 and 9 in byte 1. Adding 16 to
 						// group 15's 247 gives 263, which a byte holds as 7, so these low codes
 						// come after the high codes of group 15.
-						if (array[1] == 7)
+						if (bReply[1] == 7)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs16.pfProtectZone1);
+							this.serialPortGetProtectBoundary(bReply, this.fs16.pfProtectZone1);
 							this.fs16.pfProtectZone1.CopyTo(this.fs16.pfAllProtectZone1, 0);
 							this.iProgressValue = 114;
 							this.strContent = "读取区域组十六告警区1边界";
@@ -2621,9 +2621,9 @@ namespace PRIVITIA
 						}
 						break;
 					case 114:
-						if (array[1] == 8)
+						if (bReply[1] == 8)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs16.pfProtectZone2);
+							this.serialPortGetProtectBoundary(bReply, this.fs16.pfProtectZone2);
 							this.fs16.pfProtectZone2.CopyTo(this.fs16.pfAllProtectZone2, 0);
 							// The step becomes 115 before the last boundary reply arrives. So 115
 							// is both the final boundary step and the value every finished read is
@@ -2640,9 +2640,9 @@ namespace PRIVITIA
 					case 115:
 						// This is the last step of the whole read; nothing further is requested
 						// after this reply.
-						if (array[1] == 9)
+						if (bReply[1] == 9)
 						{
-							this.serialPortGetProtectBoundary(array, this.fs16.pfProtectZone3);
+							this.serialPortGetProtectBoundary(bReply, this.fs16.pfProtectZone3);
 							this.fs16.pfProtectZone3.CopyTo(this.fs16.pfAllProtectZone3, 0);
 							this.strContent = "读取配置完毕";
 							this.strTranslateResult = "读取配置完成！";
