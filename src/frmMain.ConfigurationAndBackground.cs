@@ -552,23 +552,23 @@ namespace PRIVITIA
                         g.DrawString((i * this.ps.iGridWidthReal).ToString(), this.Font, new SolidBrush(this.ps.colorGrid), (float)(this.iCenterX - (i * this.ps.iGridWidth)), (float)(this.iCenterY + 2));
                     }
                 }
-                float num3 = (float)((this.ps.dRadiusDead * this.ps.iGridWidth) / this.ps.iGridWidthReal);
-                RectangleF rect = new RectangleF((float)(this.iCenterX - num3), (float)(this.iCenterY - num3), (float)(num3 * 2f), (float)(num3 * 2f));
+                float fDeadRadius = (float)((this.ps.dRadiusDead * this.ps.iGridWidth) / this.ps.iGridWidthReal);
+                RectangleF rect = new RectangleF((float)(this.iCenterX - fDeadRadius), (float)(this.iCenterY - fDeadRadius), (float)(fDeadRadius * 2f), (float)(fDeadRadius * 2f));
                 SolidBrush brush = new SolidBrush(Color.FromArgb(0x80, this.ps.colorGrid));
                 g.SmoothingMode = SmoothingMode.AntiAlias;
-                if (num3 > 0f)
+                if (fDeadRadius > 0f)
                 {
                     g.FillPie(brush, rect.X, rect.Y, rect.Width, rect.Height, (float)(135.0 + this.iRotateAngle), (float)270.0f);
                 }
-                RectangleF ef6 = new RectangleF(this.iCenterX - Program.iMaxDistDistance * this.ps.iGridWidth / this.ps.iGridWidthReal, this.iCenterY - Program.iMaxDistDistance * this.ps.iGridWidth / this.ps.iGridWidthReal, (float)(2 * Program.iMaxDistDistance * this.ps.iGridWidth / this.ps.iGridWidthReal), (float)(2 * Program.iMaxDistDistance * this.ps.iGridWidth / this.ps.iGridWidthReal));
+                RectangleF recMaxDistance = new RectangleF(this.iCenterX - Program.iMaxDistDistance * this.ps.iGridWidth / this.ps.iGridWidthReal, this.iCenterY - Program.iMaxDistDistance * this.ps.iGridWidth / this.ps.iGridWidthReal, (float)(2 * Program.iMaxDistDistance * this.ps.iGridWidth / this.ps.iGridWidthReal), (float)(2 * Program.iMaxDistDistance * this.ps.iGridWidth / this.ps.iGridWidthReal));
                 brush = new SolidBrush(Color.FromArgb(0x80, Color.LightGray));
-                RectangleF ef = new RectangleF((float)(this.iCenterX - ((Program.dLaserZone1Distance * 100.0) / this.dScale)), (float)(this.iCenterY - ((Program.dLaserZone1Distance * 100.0) / this.dScale)), (float)((Program.dLaserZone1Distance * 200.0) / this.dScale), (float)((Program.dLaserZone1Distance * 200.0) / this.dScale));
-                g.DrawEllipse(Pens.DarkRed, ef);
-                ef = new RectangleF((float)(this.iCenterX - ((Program.dLaserZone2Distance * 100.0) / this.dScale)), (float)(this.iCenterY - ((Program.dLaserZone2Distance * 100.0) / this.dScale)), (float)((Program.dLaserZone2Distance * 200.0) / this.dScale), (float)((Program.dLaserZone2Distance * 200.0) / this.dScale));
-                g.DrawEllipse(Pens.DarkOrange, ef);
-                ef = new RectangleF((float)(this.iCenterX - ((Program.dLaserZone3Distance * 100.0) / this.dScale)), (float)(this.iCenterY - ((Program.dLaserZone3Distance * 100.0) / this.dScale)), (float)((Program.dLaserZone3Distance * 200.0) / this.dScale), (float)((Program.dLaserZone3Distance * 200.0) / this.dScale));
-                g.DrawEllipse(Pens.Yellow, ef);
-                g.FillPie(Brushes.LightGray, ef6.X, ef6.Y, ef6.Width, ef6.Height, 45f + this.iRotateAngle, 90f);
+                RectangleF recZone = new RectangleF((float)(this.iCenterX - ((Program.dLaserZone1Distance * 100.0) / this.dScale)), (float)(this.iCenterY - ((Program.dLaserZone1Distance * 100.0) / this.dScale)), (float)((Program.dLaserZone1Distance * 200.0) / this.dScale), (float)((Program.dLaserZone1Distance * 200.0) / this.dScale));
+                g.DrawEllipse(Pens.DarkRed, recZone);
+                recZone = new RectangleF((float)(this.iCenterX - ((Program.dLaserZone2Distance * 100.0) / this.dScale)), (float)(this.iCenterY - ((Program.dLaserZone2Distance * 100.0) / this.dScale)), (float)((Program.dLaserZone2Distance * 200.0) / this.dScale), (float)((Program.dLaserZone2Distance * 200.0) / this.dScale));
+                g.DrawEllipse(Pens.DarkOrange, recZone);
+                recZone = new RectangleF((float)(this.iCenterX - ((Program.dLaserZone3Distance * 100.0) / this.dScale)), (float)(this.iCenterY - ((Program.dLaserZone3Distance * 100.0) / this.dScale)), (float)((Program.dLaserZone3Distance * 200.0) / this.dScale), (float)((Program.dLaserZone3Distance * 200.0) / this.dScale));
+                g.DrawEllipse(Pens.Yellow, recZone);
+                g.FillPie(Brushes.LightGray, recMaxDistance.X, recMaxDistance.Y, recMaxDistance.Width, recMaxDistance.Height, 45f + this.iRotateAngle, 90f);
             }
             catch (Exception)
             {

@@ -19,15 +19,15 @@ namespace PRIVITIA
             try
             {
                 // The reply is the first 8 bytes starting at a byte of 170. If no such start fits,
-                // array stays zeroed and is checked as is.
-                byte[] array = new byte[8];
+                // bReply stays zeroed and is checked as is.
+                byte[] bReply = new byte[8];
                 for (int i = 0; i < bDatasHaveRead.Length - 7; i++)
                 {
                     if (bDatasHaveRead[i] == 170)
                     {
                         for (int j = 0; j < 8; j++)
                         {
-                            array[j] = bDatasHaveRead[i + j];
+                            bReply[j] = bDatasHaveRead[i + j];
                         }
                         break;
                     }
@@ -37,7 +37,7 @@ namespace PRIVITIA
                 // of bsnd.
                 if (this.iProgressValue < 19)
                 {
-                    if (!this.CheckData(array))
+                    if (!this.CheckData(bReply))
                     {
                         // The buffers are cleared before resending so that stale bytes are not
                         // read as the next reply.
@@ -50,7 +50,7 @@ namespace PRIVITIA
                     // advancing.
                     if (this.iProgressValue == 0)
                     {
-                        if (array[1] == 85)
+                        if (bReply[1] == 85)
                         {
                             this.iProgressValue = 1;
                             this.strContent = "采样次数配置";
@@ -61,7 +61,7 @@ namespace PRIVITIA
                     }
                     else if (this.iProgressValue == 1)
                     {
-                        if (array[1] == 161)
+                        if (bReply[1] == 161)
                         {
                             this.iProgressValue = 2;
                             this.strContent = "操作模式配置";
@@ -72,7 +72,7 @@ namespace PRIVITIA
                     }
                     else if (this.iProgressValue == 2)
                     {
-                        if (array[1] == 68)
+                        if (bReply[1] == 68)
                         {
                             this.iProgressValue = 3;
                             this.strContent = "区域组一配置";
@@ -86,7 +86,7 @@ namespace PRIVITIA
                         // k is the group just sent: progress 3 gives k = 0 and progress 18 gives k
                         // = 15.
                         int k = this.iProgressValue - 3;
-                        if (array[1] != bCaseAcks[k])
+                        if (bReply[1] != bCaseAcks[k])
                         {
                             this.CaseAvtice(k);
                             return;
@@ -121,7 +121,7 @@ namespace PRIVITIA
                 else if (this.iProgressValue < 51)
                 {
                     // Boundary frames are 1086 bytes, so the resend uses that length.
-                    if (!this.CheckData(array))
+                    if (!this.CheckData(bReply))
                     {
                         this.serialPort1.DiscardOutBuffer();
                         this.serialPort1.DiscardInBuffer();
@@ -134,7 +134,7 @@ namespace PRIVITIA
                     int k = (this.iProgressValue - 19) / 2;
                     if ((this.iProgressValue - 19) % 2 == 0)
                     {
-                        if (array[1] == bProtectAcks[k])
+                        if (bReply[1] == bProtectAcks[k])
                         {
                             this.strContent = "区域组" + strGroupNames[k] + "告警区边界";
                             this.iProgressValue = this.iProgressValue + 1;
@@ -145,7 +145,7 @@ namespace PRIVITIA
                     }
                     else
                     {
-                        if (array[1] != bAlarmAcks[k])
+                        if (bReply[1] != bAlarmAcks[k])
                         {
                             this.serialPortDownloadProtectZone(k + 1, 2);
                             return;
@@ -170,7 +170,7 @@ namespace PRIVITIA
                 else
                 {
                     // A good final reply at 51 sets bDone. A bad one resends 8 bytes.
-                    if (this.CheckData(array))
+                    if (this.CheckData(bReply))
                     {
                         this.iCommunictionMode = 2;
                         this.strTranslateResult = "配置成功！";

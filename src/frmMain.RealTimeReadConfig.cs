@@ -7,7 +7,7 @@ namespace PRIVITIA {
         /// both the step counter and the progress-bar value. Steps 0–67 read the scan count, the
         /// restart and EDM settings and the sixty-four zone-group selections, each matched by
         /// address. Steps 68–115 read three boundaries for every enabled group, each matched by the
-        /// code in e[1].
+        /// code in bReply[1].
         /// </summary>
         private void serialPortRealTimeDetectReadConfig(byte[] bDatasHaveRead) {
             try {
@@ -27,21 +27,21 @@ namespace PRIVITIA {
                         break;
                     }
                 }
-                // Below 68 a reply answers a setting read and is matched by the address in e[2]
-                // and e[3]. From 68 on it answers a boundary read and is matched by the code in
-                // e[1] alone. The boundary phase begins exactly at 68, the base of group one, so
+                // Below 68 a reply answers a setting read and is matched by the address in bReply[2]
+                // and bReply[3]. From 68 on it answers a boundary read and is matched by the code in
+                // bReply[1] alone. The boundary phase begins exactly at 68, the base of group one, so
                 // moving this limit means renumbering every boundary case with it.
                 if (iProgressValue < 68) {
-                    // A setting reply must pass CheckData and carry 165 in e[1]. A reply that
+                    // A setting reply must pass CheckData and carry 165 in bReply[1]. A reply that
                     // fails either test goes to the raw resend below, not to the per-address retry
                     // in the cases.
                     if (CheckData(bReply) && bReply[1] == 165) {
-                        // This is the register address, high byte first. For example, e[2] = 0 and
-                        // e[3] = 19 give 19, and e[2] = 1 and e[3] = 2 give 256 + 2 = 258.
+                        // This is the register address, high byte first. For example, bReply[2] = 0 and
+                        // bReply[3] = 19 give 19, and bReply[2] = 1 and bReply[3] = 2 give 256 + 2 = 258.
                         int iAddress = bReply[2] * 256 + bReply[3];
                         switch (iProgressValue) {
                         case 0:
-                            // The first reply is not checked against an address. If e[5] equals 1
+                            // The first reply is not checked against an address. If bReply[5] equals 1
                             // the sequence starts; any other value, including 0, ends the read at
                             // once.
                             if (bReply[5] == 1) {
@@ -78,7 +78,7 @@ namespace PRIVITIA {
                             // the same request and leaves the counter unchanged. The same rule
                             // holds in every setting case below.
                             if (iAddress == 16) {
-                                // The scan count is stored as the raw byte from e[5], so its range
+                                // The scan count is stored as the raw byte from bReply[5], so its range
                                 // is 0 to 255.
                                 psScan.resolution.iScanTtimes = bReply[5];
                                 iProgressValue = 2;
@@ -1036,7 +1036,7 @@ namespace PRIVITIA {
                         }
                     }
                     else {
-                        // A reply that fails CheckData or lacks 165 in e[1] is dropped. Both port
+                        // A reply that fails CheckData or lacks 165 in bReply[1] is dropped. Both port
                         // buffers are emptied, so leftover bytes are not taken as the next reply.
                         // Then bsnd is written again unchanged and the counter stays where it was.
                         serialPort1.DiscardOutBuffer();
@@ -1044,7 +1044,7 @@ namespace PRIVITIA {
                         serialPort1.Write(bsnd, 0, iSendBytesCount);
                     }
                 } else {
-                    // Boundary replies are matched only by CheckData and the code in e[1]. Unlike
+                    // Boundary replies are matched only by CheckData and the code in bReply[1]. Unlike
                     // the setting phase, there is no 165 test and no address.
                     if (CheckData(bReply)) {
                         switch (iProgressValue) {
