@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Runtime.Serialization;
 
 namespace PRIVITIA
 {
@@ -77,6 +78,21 @@ namespace PRIVITIA
 				fs.pfAllProtectZone3 = new PointF[Program.iPointCount];
 				alFieldSets.Add(fs);
 			}
+		}
+	}
+
+	//打开工程文件时只认工程所含的类型，其它类型使文件被拒绝
+	public sealed class ProjectBinder : SerializationBinder
+	{
+		static readonly Type[] types = { typeof(ProjectSerialize), typeof(FieldSet), typeof(CaseSet), typeof(CaseSet[]), typeof(Resolution), typeof(Restart), typeof(ArrayList), typeof(PointF), typeof(PointF[]), typeof(Color) };
+
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			foreach (Type t in types)
+			{
+				if (t.FullName == typeName) return t;
+			}
+			throw new SerializationException(typeName);
 		}
 	}
 

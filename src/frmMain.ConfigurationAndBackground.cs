@@ -511,7 +511,9 @@ namespace PRIVITIA
                 if (fs.Length > 0L)
                 {
                     BinaryFormatter bf = new BinaryFormatter();
-                    // A file that is no serialized project keeps the empty description, so LoadProject says 文件类型错误！
+                    bf.Binder = new ProjectBinder();
+                    // A file that is no serialized project, or names a type no project holds, keeps the
+                    // empty description, so LoadProject says 文件类型错误！
                     try { psOpenFile = (ProjectSerialize)bf.Deserialize(fs); } catch (System.Runtime.Serialization.SerializationException) { psOpenFile.sDeviceDescription = ""; }
                 }
                 fs.Close();

@@ -146,6 +146,9 @@ namespace PRIVITIA.Tests
 			string foreign = FileOf("foreign.bin");
 			using (FileStream fs = File.Create(foreign))
 				new BinaryFormatter().Serialize(fs, new ProjectSerialize { sDeviceDescription = "OTHER" });
+			string table = FileOf("table.bin");
+			using (FileStream fs = File.Create(table))
+				new BinaryFormatter().Serialize(fs, new System.Collections.Hashtable());
 			f = Draw(44);
 			ProjectSerialize ps = f.ps;
 			Answer(text, t => DialogResult.No);
@@ -153,6 +156,11 @@ namespace PRIVITIA.Tests
 			Assert.Equal("文件类型错误！", Ui.Messages[Ui.Messages.Count - 1]);
 			Assert.Same(ps, f.ps);
 			Answer(foreign, t => DialogResult.No);
+			Ui.Call(f, "tsmOpen_Click");
+			Assert.Equal("文件类型错误！", Ui.Messages[Ui.Messages.Count - 1]);
+			Assert.Same(ps, f.ps);
+			// A file naming a type no project holds is refused before anything in it is made.
+			Answer(table, t => DialogResult.No);
 			Ui.Call(f, "tsmOpen_Click");
 			Assert.Equal("文件类型错误！", Ui.Messages[Ui.Messages.Count - 1]);
 			Assert.Same(ps, f.ps);
