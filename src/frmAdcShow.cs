@@ -149,9 +149,10 @@ namespace PRIVITIA
 				frmParent.WindowJiaozhun();
 				frmParent.iCommunictionMode = 10;
 				frmParent.iProgressValue = 0;
-				// The loop ends when frmParent sets bReadAdcDone or the link is lost. Sleep with
+				// The loop ends when frmParent sets bReadAdcDone, the link is lost or the scanner
+				// gives no answer (frmParent leaves mode 10). Sleep with
 				// DoEvents keeps the form painting and responding in the meantime.
-				while (!frmParent.bReadAdcDone && !frmParent.bUsbOut)
+				while (!frmParent.bReadAdcDone && !frmParent.bUsbOut && frmParent.iCommunictionMode == 10)
 				{
 					System.Threading.Thread.Sleep(10);
 					Application.DoEvents();
@@ -256,7 +257,7 @@ namespace PRIVITIA
 				// This handler sets iProgressValue to 1 where calibration sets it to 0. Otherwise
 				// it follows the same steps.
 				frmParent.iProgressValue = 1;
-				while (!frmParent.bReadAdcDone && !frmParent.bUsbOut)
+				while (!frmParent.bReadAdcDone && !frmParent.bUsbOut && frmParent.iCommunictionMode == 10)
 				{
 					System.Threading.Thread.Sleep(10);
 					Application.DoEvents();

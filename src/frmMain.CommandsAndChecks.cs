@@ -309,12 +309,13 @@ namespace PRIVITIA
         void tsmADC_Click(object sender, EventArgs e)
         {
             // Mode 10 sends the reply to the ADC handling. The loop below exits when
-            // bReadAdcDone becomes true or the link is lost, and it keeps the UI responsive while it waits.
+            // bReadAdcDone becomes true, the link is lost or the worker leaves mode 10 (no answer),
+            // and it keeps the UI responsive while it waits.
             bReadAdcDone = false;
             iCommunictionMode = 10; //读模拟电源ADC值
             iProgressValue = 1;
             ReadSignalAmplitude(1);
-            while (!bReadAdcDone && !bUsbOut)
+            while (!bReadAdcDone && !bUsbOut && iCommunictionMode == 10)
             {
                 Thread.Sleep(10);
                 Application.DoEvents();

@@ -206,5 +206,53 @@ namespace PRIVITIA.Tests
 				Ui.Close(f);
 			}
 		}
+
+		[Fact]
+		public void WindowDiagnosisGivesUpWhenTheScannerIsSilent()
+		{
+			using (Scanner s = new Scanner(44))
+			{
+				frmMain f = Connected();
+				bool late = false;
+				Timer guard = new Timer { Interval = 20000 };
+				guard.Tick += (o, e) => { late = true; f.bReadAdcDone = true; };
+				guard.Start();
+				int windows = 0;
+				Form window = null;
+				Ui.Answer = d =>
+				{
+					if (!(d is frmAdcShow w)) return Ui.DefaultAnswer(d);
+					if (w == window) return DialogResult.None;
+					window = w;
+					windows++;
+					w.BeginInvoke(new Action(() =>
+					{
+						s.Hold(true);
+						Ui.Call(w, "btRead_Click");
+						Ui.Call(w, "btJiaozhun_Click");
+						s.Hold(false);
+						Ui.Get<Button>(w, "btBack").PerformClick();
+					}));
+					return DialogResult.None;
+				};
+				// 窗口诊断 with no answer: the wait ends with 窗口检测失败！ and no window.
+				s.Hold(true);
+				Ui.Call(f, "tsmADC_Click");
+				Assert.False(late);
+				Assert.Equal(0, windows);
+				Assert.Contains("窗口检测失败！", Ui.Messages);
+				s.Hold(false);
+				Ui.Until(() => false, 1000);
+				// 读取 and 校准 in the window with no answer end the same way; no success is claimed.
+				Ui.Call(f, "tsmADC_Click");
+				guard.Stop();
+				Assert.False(late);
+				Assert.Equal(1, windows);
+				Assert.Equal(3, Ui.Messages.Count(m => m == "窗口检测失败！"));
+				Assert.DoesNotContain("窗口校准成功！", Ui.Messages);
+				Assert.Equal(2, Scanner.Mode(f));
+				Ui.Close(f);
+			}
+		}
 	}
 }

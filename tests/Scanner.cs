@@ -25,8 +25,15 @@ namespace PRIVITIA.Tests
 			p.StandardError.BaseStream.CopyToAsync(Stream.Null);
 		}
 
+		// Holds the stand-in still, a scanner that hears and does not answer, or lets it go on.
+		public void Hold(bool bHold)
+		{
+			Process.Start("pkill", (bHold ? "-STOP" : "-CONT") + " -P " + p.Id + " -f scanner.dll").WaitForExit();
+		}
+
 		public void Dispose()
 		{
+			Hold(false);
 			Process.Start("kill", "-TERM " + p.Id).WaitForExit();
 			p.WaitForExit(10000);
 		}
