@@ -409,9 +409,9 @@ namespace PRIVITIA
         private void btRight_Click(object sender, EventArgs e)
         {
             alSelected.Clear();
-            // Pan right probes the physical X just past the left edge, and a clipped step places
+            // Pan right probes one grid step past the left edge, and a clipped step places
             // -iMaxDistDistance at screen X 0.
-            PointF p = new Point(-picMain.Width, 10);
+            PointF p = new Point(-ps.iGridWidth, 10);
             PointF pp = ScreenToPhysics(p);
             double d = 0;
             if (Math.Abs(pp.X) > Program.iMaxDistDistance)

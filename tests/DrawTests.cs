@@ -306,6 +306,14 @@ namespace PRIVITIA.Tests
 			Ui.Call(f, "btDown_Click");
 			Assert.Equal(top, c().Y);
 			Assert.InRange((top + 50) * 4, 10000, 10200);
+			// Right steps a grid at most and stops with -10000 at the left edge.
+			for (int i = 0; i < 80; i++)
+			{
+				float x = c().X;
+				Ui.Call(f, "btRight_Click");
+				Assert.InRange(c().X - x, 0, 50);
+			}
+			Assert.Equal(2500, c().X, 1);
 			// 全显: the origin goes back and the scale fits the zone (grid 25, 160 is 320 pixels).
 			Ui.Call(f, "tsbShowAll_Click");
 			Assert.Equal(new PointF(cx, cy), c());
