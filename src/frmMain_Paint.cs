@@ -856,12 +856,11 @@ namespace PRIVITIA
                 {
                     iCurrentFieldSet = i;
                     fsCurrent = (FieldSet)(ps.alFieldSets[i]);
-                    // Only zones 1 and 2 are projected again here, so pProtectZone3 still holds
-                    // the points of the set that was shown before.
                     for (int j = 0; j < Program.iPointCount; j++)
                     {
                         pAlarmField[j] = PhysicsToScreen(fsCurrent.pfProtectZone2[j]);
                         pProtectField[j] = PhysicsToScreen(fsCurrent.pfProtectZone1[j]);
+                        pProtectZone3[j] = PhysicsToScreen(fsCurrent.pfProtectZone3[j]);
                     }
                 }
             }
