@@ -818,8 +818,12 @@ namespace PRIVITIA
             ofDlg.Filter = "项目文件(*.bin)|*.bin";
             if (ofDlg.ShowDialog() == DialogResult.OK)
             {
+                // A refused file does not become the project's file, so 保存 does not write over it.
+                string strOld = strfile;
+                ProjectSerialize psOld = ps;
                 strfile = ofDlg.FileName;
                 LoadProject();
+                if (ps == psOld) strfile = strOld;
             }
         }
         /// <summary>

@@ -155,6 +155,10 @@ namespace PRIVITIA.Tests
 			Ui.Call(f, "tsmOpen_Click");
 			Assert.Equal("文件类型错误！", Ui.Messages[Ui.Messages.Count - 1]);
 			Assert.Same(ps, f.ps);
+			// 保存 after a refused open does not write over the refused file.
+			Answer(FileOf("kept.bin"));
+			Ui.Call(f, "tsmImport_Click");
+			Assert.Equal("not a project", File.ReadAllText(text));
 			Answer(foreign, t => DialogResult.No);
 			Ui.Call(f, "tsmOpen_Click");
 			Assert.Equal("文件类型错误！", Ui.Messages[Ui.Messages.Count - 1]);
