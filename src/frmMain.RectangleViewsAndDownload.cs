@@ -706,17 +706,17 @@ namespace PRIVITIA
 				{
 					if (this.iFieldSelected == 0)
 					{
-						this.pNext = this.pProtectField[this.iNext];
+						this.pNext = this.iNext == -1 ? new PointF(this.iCenterX, this.iCenterY) : this.pProtectField[this.iNext];
 						this.pStart = this.pProtectField[this.iNoStart];
 					}
 					else if (this.iFieldSelected == 1)
 					{
-						this.pNext = this.pAlarmField[this.iNext];
+						this.pNext = this.iNext == -1 ? new PointF(this.iCenterX, this.iCenterY) : this.pAlarmField[this.iNext];
 						this.pStart = this.pAlarmField[this.iNoStart];
 					}
 					else if (this.iFieldSelected == 2)
 					{
-						this.pNext = this.pProtectZone3[this.iNext];
+						this.pNext = this.iNext == -1 ? new PointF(this.iCenterX, this.iCenterY) : this.pProtectZone3[this.iNext];
 						this.pStart = this.pProtectZone3[this.iNoStart];
 					}
 				}

@@ -560,19 +560,20 @@ namespace PRIVITIA
                     if (iFieldSelected == 0)
                     {
                         // After a rebuild, the markers are read again from the new screen arrays
-                        // by index. iNext and iNoStart must still point at the same angles.
-                        pNext = pProtectField[iNext];
+                        // by index. iNext and iNoStart must still point at the same angles; an iNext
+                        // of -1 means the link runs to the sensor.
+                        pNext = iNext == -1 ? new PointF(iCenterX, iCenterY) : pProtectField[iNext];
                         pStart = pProtectField[iNoStart];
 
                     }
                     else if (iFieldSelected == 1)
                     {
-                        pNext = pAlarmField[iNext];
+                        pNext = iNext == -1 ? new PointF(iCenterX, iCenterY) : pAlarmField[iNext];
                         pStart = pAlarmField[iNoStart];
                     }
                     else if (iFieldSelected == 2)
                     {
-                        pNext = pProtectZone3[iNext];
+                        pNext = iNext == -1 ? new PointF(iCenterX, iCenterY) : pProtectZone3[iNext];
                         pStart = pProtectZone3[iNoStart];
                     }
                 }
@@ -601,18 +602,18 @@ namespace PRIVITIA
                 {
                     if (iFieldSelected == 0)
                     {
-                        pNext = pProtectField[iNext];
+                        pNext = iNext == -1 ? new PointF(iCenterX, iCenterY) : pProtectField[iNext];
                         pStart = pProtectField[iNoStart];
 
                     }
                     else if (iFieldSelected == 1)
                     {
-                        pNext = pAlarmField[iNext];
+                        pNext = iNext == -1 ? new PointF(iCenterX, iCenterY) : pAlarmField[iNext];
                         pStart = pAlarmField[iNoStart];
                     }
                     else if (iFieldSelected == 2)
                     {
-                        pNext = pProtectZone3[iNext];
+                        pNext = iNext == -1 ? new PointF(iCenterX, iCenterY) : pProtectZone3[iNext];
                         pStart = pProtectZone3[iNoStart];
                     }
                 }

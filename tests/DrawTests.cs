@@ -350,6 +350,15 @@ namespace PRIVITIA.Tests
 			Assert.Equal(3, tabs.SelectedIndex);
 			tabs.SelectedIndex = 2;
 			Assert.Equal("区域组选择", tv.SelectedNode.Text);
+			// 全显, 放大 and 缩小 while a line in 防区三 waits for its second point (its link runs to the sensor).
+			Ui.Call(f, "tsbProtectZone3_Click");
+			Ui.Call(f, "tsbLine_Click");
+			Mouse(f, "Down", At(f, 0, 200));
+			Mouse(f, "Up", At(f, 0, 200));
+			Mouse(f, "Move", At(f, 10, 200, MouseButtons.None));
+			Ui.Call(f, "tsbShowAll_Click");
+			Assert.DoesNotContain("全部显示出现错误!", Ui.Messages);
+			Assert.Equal(c(), C<PointF>(f, "pNext"));
 			// 缩小 stops at a 500 grid, 放大 at 5.
 			for (int i = 0; i < 8; i++) Ui.Call(f, "tsbZoomin_Click");
 			Assert.Equal(500, C<ProjectSerialize>(f, "ps").iGridWidthReal);
